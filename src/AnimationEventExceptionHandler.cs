@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityStandardAssets.Characters.ThirdPerson;
 
 /// <summary>
 /// Gives the swim-stroke animation events a receiver, so clips that fire them find a method.

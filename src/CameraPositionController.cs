@@ -63,15 +63,15 @@ public class CameraPositionController : MonoBehaviour {
 	}
 
 	public IEnumerator ResetWhaleCamera() {
-		float lerpPercentage = 0;
+		float lerpPercentage = 100;
 		float changeYAxis = 2;
 		float changeZAxis = 14;
 		float cameraSwitchSpeed = 300;
 		float positionY = 0.0f;
 		float positionZ = 0.0f;
 		
-		// Starting at 0, this loop condition is false at once, so nothing moves.
-		Vector3 cameraOriginalPosition = originalCamera.localPosition;
+		// Runs from the whale position back to where SetWhaleCamera started.
+		Vector3 cameraOriginalPosition = originalCamera.localPosition - new Vector3(0, changeYAxis, -changeZAxis);
 		
 		while (lerpPercentage > 0) {
 			lerpPercentage -= Time.deltaTime * cameraSwitchSpeed;

@@ -13,6 +13,7 @@ public class ElephantController : MonoBehaviour {
 
 	void Awake () {
         PlayerAnim = transform.parent.GetComponent<Animator>();
+		updatePoints = GameObject.FindWithTag("Manager").GetComponent<PointsManager>();
         DyingNPCPosition = GameObject.Find("DyingNPCPosition").transform;
 		isStealthActive = false;
 	}
@@ -49,8 +50,7 @@ public class ElephantController : MonoBehaviour {
 				}
 			}
 
-			// Only the first collider returned is scored, since every branch breaks. updatePoints
-			// is never assigned in this class.
+			// Only the first collider returned is scored, since every branch breaks.
 			if (hitColliders [i].CompareTag ("Enemy")) {
 				updatePoints.updateScore(PointsManager.ScoreID.Human);
 				isPoints = true;
@@ -81,4 +81,9 @@ public class ElephantController : MonoBehaviour {
 
         yield return new WaitForFixedUpdate();
     }
+
+	// Ends the head-butt attack, 3.2 s after it started.
+	void ResetMoveControl() {
+		Variables.isAttack = false;
+	}
 }

@@ -19,7 +19,7 @@ public class EventHandler : MonoBehaviour {
     public Image enemyHealthBar;
     float healthBarDecreaseFactor, healthBarIncreaseFactor;
 	public Image bloodyScreen;
-	Text timeText;
+	public Text timeText;
 	public GameObject LoadingImage;
 	public Sprite LevelTypeHuman;
 	public Sprite LevelTypeAnimal;
@@ -385,7 +385,7 @@ public class EventHandler : MonoBehaviour {
     }
 
     private void DisbaleKillIt() {
-        FindObjectOfType<NPCDetector>().KillIt = false;
+        FindObjectOfType<NPCDetectorCougarEdition>().KillIt = false;
     }
 
 	// To check if the attack is not repetitive.
@@ -434,6 +434,7 @@ public class EventHandler : MonoBehaviour {
 			seconds_String = "0" + seconds.ToString();
 		}
 		string timeNow = minString + ":" + seconds_String;
+		timeText.text = timeNow;
 
 	}
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using UnityStandardAssets.Utility;
 
 /// <summary>
 /// Runs the end-of-level sequence: a camera effect, then a wait (1.5 s on completion, 3 s on
@@ -121,8 +120,8 @@ public class GameOverManager : MonoBehaviour {
 			yield return new WaitForSeconds(1f);
 			// Yaw rises 10 degrees every 0.1 s until it reaches 180; from 0 that takes 18 steps,
 			// about 1.8 s.
-			while (GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollowNew>().RotationY < 180f) {
-				GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollowNew>().RotationY += 10f;
+			while (GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollow>().RotationY < 180f) {
+				GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollow>().RotationY += 10f;
 				yield return new WaitForSeconds(0.1f);
 			}
 			yield return new WaitForSeconds(1f);
@@ -134,9 +133,9 @@ public class GameOverManager : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 
 		//run camera height adjustment loop until height reaches 50
-		while (GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollowNew>().height < 50f) {
-			GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollowNew>().height += 0.15f;
-			GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollowNew>().distance = 0.8f;
+		while (GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollow>().height < 50f) {
+			GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollow>().height += 0.15f;
+			GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollow>().distance = 0.8f;
 			yield return new WaitForSeconds(0.1f);
 		}
 

@@ -100,7 +100,7 @@ public class NPCEnemy : NPC
 	public void deliverAttack(int playerHitTrigger) {
 		// Damages the player before the attack animation starts; the trigger id is passed through
 		// to the player unchanged.
-		this.playerObject.GetComponent<Player>().GetHit(this.attackDamage, playerHitTrigger);
+		this.playerObject.GetComponent<PlayerController>().GetHit(this.attackDamage, playerHitTrigger);
 		this.NPCAnim.attackAnimation();
 	}
 

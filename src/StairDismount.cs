@@ -30,8 +30,8 @@ public class StairDismount : MonoBehaviour {
 
     public void ragdollbutton()
     {
-        // Requires a RagdollHelper on this same object.
-        RagdollHelper rh = GetComponent<RagdollHelper>();
+        // Requires a RagdollSetter on this same object.
+        RagdollSetter rh = GetComponent<RagdollSetter>();
 
         rh.ragdolled = true;
     }

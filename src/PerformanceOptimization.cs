@@ -4,7 +4,7 @@ using UnityEngine;
 /// Hides the renderer and parent Animator while off-screen. Unity sends these visibility messages
 /// only to objects with a renderer.
 /// </summary>
-public class RendrerPerformanceOptimization : MonoBehaviour
+public class PerformanceOptimization : MonoBehaviour
 {//to control rendrerer of foxes,rabit n all animals 
     MeshRenderer meshRendrer;
     SkinnedMeshRenderer skinMeshRendrer;

@@ -3,11 +3,20 @@ using UnityEngine;
 /// <summary>
 /// Enables and disables Kinematic mode on the rigidbodies of this gameObject
 /// </summary>
-public class RagdollScript : MonoBehaviour {
+public class RagdollSetter : MonoBehaviour {
 
-	public RagdollScript()
+	public RagdollSetter()
 	{
 
+	}
+
+	/// <summary>
+	/// StairDismount's ragdoll button sets this; true turns the body into a ragdoll through Kill.
+	/// </summary>
+	public bool ragdolled
+	{
+		get { return !GetComponent<Animator> ().enabled; }
+		set { if (value) Kill(); }
 	}
 
 	/// <summary>
@@ -37,11 +46,16 @@ public class RagdollScript : MonoBehaviour {
 	{
 		if(Input.GetKeyDown(KeyCode.Space))
 		{
-			// Space hands the bones to physics; the Animator is disabled so it stops posing them.
-			SetKinematic(false);
-
-
-			GetComponent<Animator> ().enabled = false;
+			Kill();
 		}
+	}
+
+	public void Kill()
+	{
+		// Hands the bones to physics; the Animator is disabled so it stops posing them.
+		SetKinematic(false);
+
+
+		GetComponent<Animator> ().enabled = false;
 	}
 }

@@ -1,0 +1,36 @@
+// Stand-in for the engine's Input and Screen: values the host sets.
+// Host side: Input.touches (Touch[]: position, phase) or Input.touchCount (resizes touches), Input.mousePosition,
+// Input.SetKey(KeyCode, bool), Input.SetMouseButton(int, bool) (GetKeyDown / GetMouseButtonDown read true from
+// the press until the end of the next Engine.Step), Screen.width / Screen.height (default 1280 x 720).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public struct Touch {
+		public Vector2 position;
+		public TouchPhase phase;
+	}
+	public enum KeyCode { Space = 32 }
+
+	public static class Input {
+		public static Touch[] touches = new Touch[0];
+		public static int touchCount { get { return touches.Length; } set { Array.Resize(ref touches, value); } }
+		public static Touch GetTouch(int index) { return touches[index]; }
+		public static Vector3 mousePosition;
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
+		static readonly HashSet<int> buttons = new HashSet<int>(), pressed = new HashSet<int>();
+		// host: a key or button set down reads as "Down" until the end of the next Engine.Step
+		public static void SetKey(KeyCode key, bool isDown) { if (isDown) { if (held.Add(key)) down.Add(key); } else { held.Remove(key); down.Remove(key); } }
+		public static void SetMouseButton(int button, bool isDown) { if (isDown) { if (buttons.Add(button)) pressed.Add(button); } else { buttons.Remove(button); pressed.Remove(button); } }
+		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+		public static bool GetMouseButtonDown(int button) { return pressed.Contains(button); }
+		internal static void EndFrame() { down.Clear(); pressed.Clear(); }
+		internal static void ResetState() { touches = new Touch[0]; mousePosition = Vector3.zero; held.Clear(); down.Clear(); buttons.Clear(); pressed.Clear(); }
+	}
+
+	public static class Screen {
+		public static int width = 1280, height = 720;
+		internal static void ResetState() { width = 1280; height = 720; }
+	}
+}

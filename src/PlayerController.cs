@@ -22,11 +22,6 @@ public class PlayerController : MonoBehaviour {
 	/// </summary>
 	public void setHealth(float damage) {
 		health = Mathf.Clamp01(health - damage);
-		// Float steps such as ten hits of 0.1 do not land exactly on 0, so under a thousandth
-		// counts as 0.
-		if (health < 0.001f) {
-			health = 0f;
-		}
 		showHealth();
 		if (health <= 0f) {
 			Camera.main.GetComponent<GameOverManager>().LevelFail();

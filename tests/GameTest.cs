@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,11 +9,16 @@ using Xunit;
 // Base of every test: an empty scene, a fresh prefs folder and the game's static state at its
 // defaults, as at a new start of the game.
 public abstract class GameTest {
-	protected GameTest() {
+	protected unsafe GameTest() {
 		Engine.Reset();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-		foreach (Type type in new[] { typeof(Variables), typeof(UserPrefs), typeof(Constants), typeof(MenuManager), typeof(StaticVariables) }) {
-			type.TypeInitializer?.Invoke(null, null);
+		foreach (Type type in typeof(UserPrefs).Assembly.GetTypes()) {
+			if (type.ContainsGenericParameters) continue;
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+				if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
+			}
+			// Runs the static initialiser again (a reflection Invoke would not run it twice).
+			if (type.TypeInitializer != null) ((delegate*<void>)type.TypeInitializer.MethodHandle.GetFunctionPointer())();
 		}
 	}
 }

@@ -49,7 +49,6 @@ public class EffectsTests : GameTest {
 		Go(player, 0f);
 		Assert.Equal(3, Count("Sparks(Clone)"));
 		Assert.Equal(2, sound.played.Count);
-		UserPrefs.isSound = true;
 	}
 
 	[Fact]
@@ -72,7 +71,6 @@ public class EffectsTests : GameTest {
 		Body("Water2", "Untagged", new Vector3(0f, 0f, 30f)).AddComponent<WaterEffectController>();
 		Go(player, 0f);
 		Assert.Equal(2, Count("WaterExplosion(Clone)"));
-		UserPrefs.playerID = 0;
 	}
 
 	[Fact]
@@ -101,7 +99,6 @@ public class EffectsTests : GameTest {
 		Variables.points = 0;
 		UserPrefs.isSound = false;
 		zone.SendMessage("OnTriggerEnter", car);
-		UserPrefs.isSound = true;
 		Assert.False(horn.isPlaying);
 	}
 

@@ -12,12 +12,6 @@ public class MenuAndMoreTests : GameTest {
 	static readonly string[] Hats = {"Hat1", "Hat2", "Hat3", "Hat4", "Hat5"};
 	static readonly string[] Glasses = {"Glasses1", "Glasses2", "Glasses3", "Glasses4", "Glasses5"};
 
-	// A new start of the game: the scene and the prefs cache emptied, UserPrefs' initialiser run again.
-	static unsafe void NewRun() {
-		Engine.Reset();
-		((delegate*<void>)typeof(UserPrefs).TypeInitializer.MethodHandle.GetFunctionPointer())();
-	}
-
 	static GameObject Make(string name, string tag, Vector3 position) {
 		GameObject go = new GameObject(name);
 		go.tag = tag ?? go.tag;

@@ -5,11 +5,6 @@ using UnityEngine.UI;
 using Xunit;
 
 public class WorldTests : GameTest {
-	// A soldier type as the game derives them from NPCEnemy: a hit takes health.
-	class Grunt : NPCEnemy {
-		public override void getHit(int damage) { npcHealth.reduceHealth(damage); }
-	}
-
 	static GameObject Rocket() { return GameObject.Find("Rocket(Clone)"); }
 
 	static void PickPanel() {
@@ -87,7 +82,7 @@ public class WorldTests : GameTest {
 		Engine.Step();
 		GameObject body = s.humans[3];
 		Animator anim = body.GetComponent<Animator>();
-		Grunt npc = body.AddComponent<Grunt>();
+		NPCEnemy npc = body.AddComponent<NPCEnemy>();
 		npc.initializeComponents();
 		npc.getPlayer();
 		npc.setParameters(1f, 5f);
@@ -99,7 +94,7 @@ public class WorldTests : GameTest {
 		}
 		Assert.Equal(before - 1f, body.transform.position.magnitude, 2);
 		Assert.True(anim.GetBool("IsLocomotion"));
-		npc.getHit(10);
+		((NPCHealth)typeof(NPCEnemy).GetField("npcHealth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(npc)).reduceHealth(10);
 		Vector3 fallen = body.transform.position;
 		npc.chasePlayer();
 		npc.navigate();

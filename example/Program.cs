@@ -70,8 +70,8 @@ static class Program {
 	}
 
 	/// <summary>
-	/// Calls the method on every script of the object that has it with a parameter the argument
-	/// converts to, private ones too, as the engine's SendMessage does.
+	/// Sends the message through the engine's SendMessage, with the argument converted to the
+	/// parameter type of a method of that name on one of the object's scripts.
 	/// </summary>
 	static void Send(string objectName, string method, string argument) {
 		GameObject target = GameObject.Find(objectName);
@@ -79,37 +79,23 @@ static class Program {
 			Console.WriteLine("no active object named " + objectName);
 			return;
 		}
-		bool received = false;
+		if (argument == null) {
+			target.SendMessage(method);
+			return;
+		}
 		foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>()) {
-			MethodInfo found = null;
-			object[] values = null;
-			for (Type type = script.GetType(); type != typeof(MonoBehaviour) && found == null; type = type.BaseType) {
+			for (Type type = script.GetType(); type != typeof(MonoBehaviour); type = type.BaseType) {
 				foreach (MethodInfo m in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					ParameterInfo[] ps = m.GetParameters();
-					object value = null;
-					if (m.Name != method || ps.Length != (argument == null ? 0 : 1)
-						|| (argument != null && !Convert(argument, ps[0].ParameterType, out value))) {
-						continue;
+					object value;
+					if (m.Name == method && ps.Length == 1 && Convert(argument, ps[0].ParameterType, out value)) {
+						target.SendMessage(method, value);
+						return;
 					}
-					found = m;
-					values = argument == null ? new object[0] : new object[] {value};
-					break;
 				}
 			}
-			if (found == null) {
-				continue;
-			}
-			received = true;
-			try {
-				found.Invoke(script, values);
-			} catch (TargetInvocationException e) {
-				// As the engine does, the error is logged and the game goes on.
-				Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-			}
 		}
-		if (!received) {
-			Console.WriteLine(objectName + " has no " + method + (argument == null ? "()" : " taking " + argument));
-		}
+		Console.WriteLine(objectName + " has no " + method + " taking " + argument);
 	}
 
 	// A number, a bool, an enum value's name, or another object's name (the object itself or one

@@ -6,11 +6,11 @@ using RAIN.Core;
 /// The level scene: the objects that tests and the example reach by hand.
 /// </summary>
 public class LevelScene {
-	public GameObject camera, soundManager, gameManager, manager, dyingNPCPosition, joystick;
-	public GameObject player, detector, grabPoint, carGrabPoint, jaw, runEffect;
-	public GameObject hud, preyCount, healthPanel, healthBar, loadingImage, grabCallOut, jumpButton, grabButton, radarTutorial;
+	public GameObject camera, soundManager, joystick;
+	public GameObject player, detector, grabPoint, carGrabPoint;
+	public GameObject hud, loadingImage, grabCallOut, jumpButton, grabButton;
 	public GameObject[] humans;
-	public GameObject armyMan, bazookaSoldier, rocket, car, fire, bench;
+	public GameObject armyMan, bazookaSoldier, rocket, car, fire;
 	// Trees first, then the traffic light, light, bus stop, mail box and hydrant.
 	public GameObject[] props;
 	public EventHandler eventHandler;
@@ -24,8 +24,7 @@ public class LevelScene {
 /// The player-selection scene.
 /// </summary>
 public class MenuScene {
-	public GameObject camera, soundManager, gameManager, menuPlayers, canvas, btnPlay, buyPanel, buyPopup, btnYes, btnWatch, btnNo;
-	public GameObject[] playerButtons, selectedButtons;
+	public GameObject camera, soundManager, canvas, btnPlay, buyPanel, buyPopup, btnYes, btnWatch;
 	public Text totalCoins, playerUnlockText, buyText;
 	public PlayerChoiceHandler choiceHandler;
 	public PlayerBuyController buyController;
@@ -52,7 +51,6 @@ public static class Scenes {
 
 		s.camera = Make("Main Camera", "MainCamera", null, new Vector3(0f, 4f, -8f));
 		s.camera.AddComponent<Camera>();
-		s.camera.AddComponent<AudioSource>();
 		s.camera.AddComponent<GameOverManager>();
 		s.camera.AddComponent<SmoothFollow>();
 		// The HUD turns the radar on once the loading image is gone.
@@ -64,12 +62,10 @@ public static class Scenes {
 		sound.breakableSounds = Clips("breakable", 1);
 		sound.otherSounds = Clips("other", 12);
 		sound.stateSounds = Clips("state", 6);
-		s.gameManager = Make("GameManager", null, null, Vector3.zero);
-		s.gameManager.AddComponent<GameManager>();
+		Make("GameManager", null, null, Vector3.zero).AddComponent<GameManager>();
 
-		s.manager = Make("Manager", "Manager", null, Vector3.zero);
-		s.pointsManager = s.manager.AddComponent<PointsManager>();
-		s.dyingNPCPosition = Make("DyingNPCPosition", null, null, new Vector3(0f, 0f, -30f));
+		s.pointsManager = Make("Manager", "Manager", null, Vector3.zero).AddComponent<PointsManager>();
+		Make("DyingNPCPosition", null, null, new Vector3(0f, 0f, -30f));
 		s.joystick = Make("Joystick", "Joystick", null, Vector3.zero);
 
 		// The player; its first child is what rockets aim at.
@@ -82,15 +78,22 @@ public static class Scenes {
 		s.detector = Make("NPCDetectorCougarEdition", null, s.player, new Vector3(0f, 1f, 1f));
 		s.grabPoint = Make("GrabPoint", "GrabPoint", s.player, new Vector3(0.5f, 1.5f, 1.2f));
 		s.carGrabPoint = Make("CarGrabPoint", null, s.player, new Vector3(0f, 3f, 1.5f));
-		s.jaw = Make("Jaw", "Jaw", s.player, new Vector3(0f, 1.6f, 1.4f));
-		s.runEffect = Make("RunEffect", null, s.player, Vector3.zero);
-		s.runEffect.AddComponent<ParticleSystem>();
+		GameObject jaw = Make("Jaw", "Jaw", s.player, new Vector3(0f, 1.6f, 1.4f));
+		Make("RunEffect", null, s.player, Vector3.zero).AddComponent<ParticleSystem>();
 		// Awake reads the parent's Animator and finds the Manager and DyingNPCPosition.
 		s.npcDetector = s.detector.AddComponent<NPCDetectorCougarEdition>();
-		s.npcDetector.Jaw = s.jaw.transform;
+		s.npcDetector.Jaw = jaw.transform;
 
 		BuildHud(s, n);
-		s.playerController.radarTutorialCallout = s.radarTutorial;
+		// The pause panel, its script pointed at the HUD's buttons, prey count and health bar.
+		PauseResume pause = Make("PausePanel", null, null, Vector3.zero).AddComponent<PauseResume>();
+		string[] fields = {"btn_pause", "btn_attack", "btn_secondary_attack", "btn_Jump", "btn_Grab"};
+		string[] buttons = {"PauseButton", "AttackButton", "StompButton", "JumpButton", "GrabButton"};
+		for (int i = 0; i < fields.Length; i++) {
+			Engine.SetField(pause, fields[i], s.hud.transform.Find(buttons[i]).gameObject);
+		}
+		Engine.SetField(pause, "txt_PreyCount", s.eventHandler.preyCountLabel.gameObject);
+		Engine.SetField(pause, "bar_PlayerHealthFill", s.eventHandler.playerHealthBar.gameObject);
 
 		s.humans = new GameObject[] {
 			Human("Male1", new Vector3(0f, 0f, 2.5f)), Human("Female1", new Vector3(-1f, 0f, 2f)),
@@ -128,10 +131,10 @@ public static class Scenes {
 			Prop("Hydrant", "Hydrant", new Vector3(3f, 0f, -2f))
 		};
 		// A bench breaks into its pieces.
-		s.bench = Prop("Bench", "Bench", new Vector3(-3f, 0f, -3f));
-		Make("BenchSeat", null, s.bench, new Vector3(0f, 0.5f, 0f));
-		Make("BenchLegs", null, s.bench, new Vector3(0f, 0.2f, 0f));
-		s.bench.AddComponent<ShatterScatterScript>();
+		GameObject bench = Prop("Bench", "Bench", new Vector3(-3f, 0f, -3f));
+		Make("BenchSeat", null, bench, new Vector3(0f, 0.5f, 0f));
+		Make("BenchLegs", null, bench, new Vector3(0f, 0.2f, 0f));
+		bench.AddComponent<ShatterScatterScript>();
 
 		s.car = Make("TrafficCar", "TrafficCar", null, new Vector3(-4f, 0f, 13f));
 		s.car.AddComponent<Rigidbody>();
@@ -159,29 +162,26 @@ public static class Scenes {
 		EventHandler hud = s.hud.AddComponent<EventHandler>();
 		s.eventHandler = hud;
 		hud.preyCountLabel = Label(s.hud, "PreyCount", "0");
-		s.preyCount = hud.preyCountLabel.gameObject;
-		s.healthPanel = Make("PlayerHealthPanel", null, s.hud, Vector3.zero);
-		hud.playerHealthPanel = s.healthPanel.AddComponent<CanvasGroup>();
-		hud.playerHealthBar = Picture(s.healthPanel, "PlayerHealthBar");
-		s.healthBar = hud.playerHealthBar.gameObject;
+		GameObject healthPanel = Make("PlayerHealthPanel", null, s.hud, Vector3.zero);
+		hud.playerHealthPanel = healthPanel.AddComponent<CanvasGroup>();
+		hud.playerHealthBar = Picture(healthPanel, "PlayerHealthBar");
 		GameObject enemyPanel = Make("EnemyHealthPanel", null, s.hud, Vector3.zero);
 		hud.enemyHealthPanel = enemyPanel.AddComponent<CanvasGroup>();
 		hud.enemyHealthPanel.alpha = 0f;
 		hud.enemyHealthBar = Picture(enemyPanel, "EnemyHealthBar");
 		hud.bloodyScreen = Picture(s.hud, "BloodyScreen");
 		hud.bloodyScreen.color = new Color(1f, 0f, 0f, 0f);
-		Engine.SetField(hud, "timeText", Label(s.hud, "TimeText", ""));
-		hud.LevelTypeHuman = new Sprite("LevelTypeHuman");
-		hud.LevelTypeAnimal = new Sprite("LevelTypeAnimal");
+		hud.timeText = Label(s.hud, "TimeText", "");
 		s.loadingImage = Picture(s.hud, "LoadingImage").gameObject;
 		hud.LoadingImage = s.loadingImage;
 		s.grabCallOut = Make("GrabCallOut", null, s.hud, Vector3.zero);
 		Label(s.grabCallOut, "GrabCallOutText", "Nothing to grab");
 		s.grabCallOut.SetActive(false);
 		hud.GrabCallOut = s.grabCallOut;
-		s.radarTutorial = Make("RadarTutorial", null, s.hud, Vector3.zero);
-		Label(s.radarTutorial, "RadarTutorialText", "Follow the radar");
-		s.radarTutorial.SetActive(false);
+		GameObject radarTutorial = Make("RadarTutorial", null, s.hud, Vector3.zero);
+		Label(radarTutorial, "RadarTutorialText", "Follow the radar");
+		radarTutorial.SetActive(false);
+		s.playerController.radarTutorialCallout = radarTutorial;
 		foreach (string button in new string[] {"AttackButton", "StompButton", "PauseButton", "CameraButton", "JumpButton", "GrabButton"}) {
 			Picture(s.hud, button).gameObject.AddComponent<Button>();
 		}
@@ -213,11 +213,11 @@ public static class Scenes {
 		s.camera.AddComponent<Camera>();
 		s.soundManager = Make("SoundManager", null, null, Vector3.zero);
 		s.soundManager.AddComponent<SoundManager>().stateSounds = Clips("state", 6);
-		s.gameManager = Make("GameManager", null, null, Vector3.zero);
-		s.gameManager.AddComponent<GameManager>();
+		Make("GameManager", null, null, Vector3.zero).AddComponent<GameManager>();
+		// The game's first scene reads the device's shadow support and memory.
+		Make("StaticVariables", null, null, Vector3.zero).AddComponent<StaticVariables>();
 
-		s.menuPlayers = Make("MenuPlayers", null, null, Vector3.zero);
-		GameObject menuPlayer = Make("MenuPlayer", null, s.menuPlayers, Vector3.zero);
+		GameObject menuPlayer = Make("MenuPlayer", null, Make("MenuPlayers", null, null, Vector3.zero), Vector3.zero);
 		menuPlayer.AddComponent<SkinnedMeshRenderer>();
 		s.textureHandler = menuPlayer.AddComponent<PlayerTextureHandler>();
 		s.textureHandler.playerTextures = new Texture[] {new Texture2D("Player1"), new Texture2D("Player2"), new Texture2D("Player3")};
@@ -233,20 +233,19 @@ public static class Scenes {
 		s.btnPlay = Picture(s.canvas, "btn_Play").gameObject;
 		s.btnPlay.AddComponent<Button>();
 		Engine.SetField(s.choiceHandler, "btnPlay", s.btnPlay);
-		s.playerButtons = new GameObject[3];
-		s.selectedButtons = new GameObject[3];
+		GameObject[] playerButtons = new GameObject[3], selectedButtons = new GameObject[3];
 		GameObject[] names = new GameObject[3];
 		Image[] images = new Image[9];
 		for (int i = 0; i < 3; i++) {
-			s.playerButtons[i] = Picture(s.canvas, "btn_Player" + (i + 1)).gameObject;
-			s.playerButtons[i].AddComponent<Button>();
-			Picture(s.playerButtons[i], "Lock");
-			s.selectedButtons[i] = Picture(s.canvas, "Selected" + (i + 1)).gameObject;
-			Picture(s.selectedButtons[i], "Lock");
+			playerButtons[i] = Picture(s.canvas, "btn_Player" + (i + 1)).gameObject;
+			playerButtons[i].AddComponent<Button>();
+			Picture(playerButtons[i], "Lock");
+			selectedButtons[i] = Picture(s.canvas, "Selected" + (i + 1)).gameObject;
+			Picture(selectedButtons[i], "Lock");
 			names[i] = Label(s.canvas, "Name" + (i + 1), "Player " + (i + 1)).gameObject;
-			images[i * 3] = s.playerButtons[i].GetComponent<Image>();
-			images[i * 3 + 1] = s.selectedButtons[i].GetComponent<Image>();
-			images[i * 3 + 2] = Picture(s.selectedButtons[i], i == 1 ? "VideoIcon" : "CoinIcon");
+			images[i * 3] = playerButtons[i].GetComponent<Image>();
+			images[i * 3 + 1] = selectedButtons[i].GetComponent<Image>();
+			images[i * 3 + 2] = Picture(selectedButtons[i], i == 1 ? "VideoIcon" : "CoinIcon");
 		}
 		Engine.SetField(s.choiceHandler, "playerName", names);
 		PlayerChoiceHandler choice = s.choiceHandler;
@@ -260,8 +259,8 @@ public static class Scenes {
 		choice.playerThreeSelectCoins = images[8];
 
 		PlayerBuyController buy = s.buyController;
-		buy.playerButtons = s.playerButtons;
-		buy.selectedButtons = s.selectedButtons;
+		buy.playerButtons = playerButtons;
+		buy.selectedButtons = selectedButtons;
 		s.totalCoins = buy.totalCoins = Label(s.canvas, "TotalCoins", "0");
 		s.buyPanel = buy.buyPanel = Make("BuyPanel", null, s.canvas, Vector3.zero);
 		buy.playerPrice = Label(s.buyPanel, "PlayerPrice", "");
@@ -275,8 +274,7 @@ public static class Scenes {
 		s.popUpController.playerTwoSelectVideo = images[5];
 		s.btnYes = Picture(s.buyPopup, "btn_Yes").gameObject;
 		s.btnWatch = Picture(s.buyPopup, "btn_Watch").gameObject;
-		s.btnNo = Picture(s.buyPopup, "btn_No").gameObject;
-		foreach (GameObject b in new GameObject[] {s.btnYes, s.btnWatch, s.btnNo}) {
+		foreach (GameObject b in new GameObject[] {s.btnYes, s.btnWatch, Picture(s.buyPopup, "btn_No").gameObject}) {
 			b.AddComponent<Button>();
 		}
 		Engine.SetField(s.popUpController, "btnBuy", s.btnYes);

@@ -28,7 +28,8 @@ public class BirdsController : MonoBehaviour
         {
             if (!changeRot)
             {
-                transform.eulerAngles = new Vector3(transform.localRotation.x, transform.localRotation.y + 180.0f, transform.localRotation.z);
+                transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + 180.0f, transform.eulerAngles.z);
+                changeRot = true;
             }
             // Walking moves 0.05 units per frame along its own forward axis, so speed depends on
             // frame rate.
@@ -106,6 +107,7 @@ public class BirdsController : MonoBehaviour
         {
 
             startCal = true;
+            changeRot = false;
 
             anim.enabled = true;
             transform.LookAt(obj.transform);

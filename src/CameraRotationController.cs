@@ -46,7 +46,7 @@ public class CameraRotationController : MonoBehaviour {
 				}
 				
 
-				if (Input.GetTouch(0).phase == TouchPhase.Moved) {
+				if (rotate && Input.GetTouch(0).phase == TouchPhase.Moved) {
 					secondpoint = Input.GetTouch(0).position;
 					// A full-width drag turns the camera 180 degrees of yaw; a full-height drag
 					// changes pitch by 90 degrees. For example, a drag of half the width adds 90
@@ -54,7 +54,7 @@ public class CameraRotationController : MonoBehaviour {
 					xAngle = xAngTemp + (secondpoint.x - firstpoint.x) *180.0f/Screen.width;
 					yAngle = yAngTemp - (secondpoint.y - firstpoint.y) *90.0f/Screen.height;
 					//rotate the camera only if input is within specified boundaries
-					if(rotate && secondpoint.x< Screen.width*0.75f && secondpoint.x> Screen.width*0.25f && secondpoint.y> Screen.height*0.75f){
+					if(secondpoint.x< Screen.width*0.75f && secondpoint.x> Screen.width*0.25f && secondpoint.y> Screen.height*0.75f){
 						transform.eulerAngles = new Vector3(Mathf.Clamp(yAngle,-6.5f,90f),xAngle,0.0f);
 					}
 			}

@@ -42,8 +42,6 @@ public class EventHandler : MonoBehaviour {
 
 		// For playing sounds in game.
 		if(UserPrefs.isSound) {
-			// Both branches act on sound only, so the music flag can mute music but never unmute
-			// it.
 			SoundManager.Instance.UnMuteSound();
 		} else {
 			SoundManager.Instance.MuteSound();
@@ -51,7 +49,7 @@ public class EventHandler : MonoBehaviour {
 
 		// For playing music in game.
 		if(UserPrefs.isMusic) {
-			SoundManager.Instance.UnMuteSound();
+			SoundManager.Instance.UnMuteMusic();
 		} else {
 			SoundManager.Instance.MuteMusic();
 		}
@@ -294,15 +292,14 @@ public class EventHandler : MonoBehaviour {
 	// If a quest fails, stop the timer and load the quest pick panel.
 	public void stopTimerOnFailure() {
 		Variables.questSuccessful = false;
-		// CancelInvoke stops every invoke on this component, not only the timer.
-		CancelInvoke();
+		CancelInvoke("decrementTimer");
 		Instantiate(Resources.Load("uGUIMenus/QuestPickPanel"));
 	}
 
 	// If quest succeeds, stop the timer and load the quest complete panel.
 	public void StopTimerOnSuccess() {
 		Variables.questSuccessful = true;
-		CancelInvoke();
+		CancelInvoke("decrementTimer");
 		GAManager.Instance.LogDesignEvent("GamePlay:LevelCompleteReward");
 
 		Invoke("LoadQuestComplete", 2f);
@@ -342,8 +339,7 @@ public class EventHandler : MonoBehaviour {
 	void decrementTimer() {
 		// stop the game if the time is finished.
 		if(challengeTimer <= 0) {
-			// A timer at zero cancels all invokes, which also stops this repeating call.
-			CancelInvoke();
+			CancelInvoke("decrementTimer");
 			Variables.questSuccessful = false;
 			Instantiate(Resources.Load("uGUIMenus/QuestPickPanel"));
 
@@ -460,7 +456,7 @@ public class EventHandler : MonoBehaviour {
 
 	// To stop the timer function, if it has been invoked previously.
 	public void StopEverything() {
-		CancelInvoke();
+		CancelInvoke("decrementTimer");
 	}
 
 	// For jump attack anims.

@@ -68,7 +68,8 @@ public class GameOverManager : MonoBehaviour {
 	}
 
 	public void LevelComplete(){
-		if(GameManager.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY){
+		if(!Variables.isLevelComplete && GameManager.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY){
+			Variables.isLevelComplete = true;
 			Destroy(GameObject.FindWithTag("Hud"));
 			joystick = GameObject.FindWithTag("Joystick");
 			if (joystick) {
@@ -80,6 +81,7 @@ public class GameOverManager : MonoBehaviour {
 
 			// A grabbed human is thrown before PlayerController is disabled.
 			if(FindObjectOfType<NPCDetectorCougarEdition>().GrabedObject) {
+				FindObjectOfType<NPCDetectorCougarEdition>().CancelInvoke("ThrowHuman");
 				FindObjectOfType<NPCDetectorCougarEdition>().ThrowHuman();
 			}
             

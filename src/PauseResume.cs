@@ -121,6 +121,7 @@ public class PauseResume : MonoBehaviour {
 		if (Camera.main .gameObject.GetComponent<Radar>()) {}
 	
 		Variables.isPaused = false;
+		GameManager.Instance.ChangeState(GameManager.GameState.GAMEPLAY);
 	}
 
 	void ShowGameObject(GameObject go)

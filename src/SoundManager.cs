@@ -64,6 +64,10 @@ public class SoundManager : SingeltonBase<SoundManager> {
 		musicSource.mute = true;
 	}
 
+	public void UnMuteMusic() {
+		musicSource.mute = false;
+	}
+
 	void PlayOnce(AudioClip[] clips, int index) {
 		AudioClip clip = GetClip(clips, index);
 		if (clip != null) {

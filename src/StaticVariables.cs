@@ -4,8 +4,8 @@ public class StaticVariables: MonoBehaviour
 {
 
     /// <summary>
-    /// Shared static state; supportShadows starts false, so shadows stay off until something sets
-    /// it.
+    /// Shared static state: the device's shadow support and memory, filled in Start of the first
+    /// scene.
     /// </summary>
     public static int SystemMemorySize;
     public static int videoGraphicsMemorySize;
@@ -14,6 +14,9 @@ public class StaticVariables: MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        supportShadows = SystemInfo.supportsShadows;
+        SystemMemorySize = SystemInfo.systemMemorySize;
+        videoGraphicsMemorySize = SystemInfo.graphicsMemorySize;
     }
 
     // Update is called once per frame

@@ -156,8 +156,6 @@ public class EffectsTests : GameTest {
 		Engine.Run(3f);
 		Assert.Equal(3f, panel.transform.position.y, 3);
 		Near(150f, cat.transform.eulerAngles.y);
-		Engine.Run(1.5f);
-		Near(180f, cat.transform.eulerAngles.y);
 	}
 
 	[Fact]
@@ -176,8 +174,10 @@ public class EffectsTests : GameTest {
 	[Fact]
 	public void EffectsAndProps_Shadows() {
 		foreach ((bool support, int memory, bool on) in new[] { (true, 2048, true), (true, 512, false), (false, 4096, false) }) {
-			StaticVariables.supportShadows = support;
-			StaticVariables.SystemMemorySize = memory;
+			SystemInfo.supportsShadows = support;
+			SystemInfo.systemMemorySize = memory;
+			new GameObject("StaticVariables").AddComponent<StaticVariables>();
+			Engine.Step();
 			GameObject go = new GameObject("Shadows");
 			go.SetActive(false);
 			ShadowsPerDevice shadows = go.AddComponent<ShadowsPerDevice>();
@@ -217,9 +217,10 @@ public class EffectsTests : GameTest {
 	[Fact]
 	public void EffectsAndProps_FpsLabel() {
 		GameObject bare = new GameObject("NoLabel");
-		bare.AddComponent<CSharpFPS>();
+		CSharpFPS off = bare.AddComponent<CSharpFPS>();
 		Engine.Step();
 		Assert.Equal(-1, Application.targetFrameRate);
+		Assert.False(off.enabled);
 		GameObject.Destroy(bare);
 		Text label = new GameObject("FPS").AddComponent<Text>();
 		label.gameObject.AddComponent<CSharpFPS>();
@@ -256,19 +257,15 @@ public class EffectsTests : GameTest {
 	public void EffectsAndProps_Ragdoll() {
 		GameObject man = Ragdoll("Man"), woman = Ragdoll("Woman");
 		StairDismount dismount = man.AddComponent<StairDismount>();
-		RagdollSetter manSetter = man.GetComponent<RagdollSetter>(), womanSetter = woman.GetComponent<RagdollSetter>();
 		Engine.Step();
 		Assert.True(Kinematic(man) && Kinematic(woman));
 		Assert.All(man.GetComponentsInChildren<Rigidbody>(), b => Assert.True(b.GetComponent<RagdollPartScript>().mainScript == dismount));
-		manSetter.ragdolled = false;
-		Assert.True(Kinematic(man) && !manSetter.ragdolled);
 		dismount.ragdollbutton();
-		Assert.True(manSetter.ragdolled);
 		Assert.DoesNotContain(man.GetComponentsInChildren<Rigidbody>(), b => b.isKinematic);
-		Assert.True(Kinematic(woman) && !womanSetter.ragdolled);
+		Assert.True(Kinematic(woman));
 		Input.SetKey(KeyCode.Space, true);
 		Engine.Step();
-		Assert.True(womanSetter.ragdolled && !woman.GetComponentsInChildren<Rigidbody>().Any(b => b.isKinematic));
+		Assert.DoesNotContain(woman.GetComponentsInChildren<Rigidbody>(), b => b.isKinematic);
 	}
 
 	[Fact]

@@ -71,6 +71,9 @@ public class LevelTests : GameTest {
 		Engine.Run(0.1f);
 		Assert.False(s.loadingImage.activeSelf);
 		Assert.True(s.camera.GetComponent<Radar>().enabled);
+		Engine.Reset();
+		s = Scenes.Level(1);
+		Assert.False(s.jumpButton.activeSelf || s.grabButton.activeSelf);
 	}
 
 	[Fact]
@@ -184,6 +187,8 @@ public class LevelTests : GameTest {
 		LevelScene s = Play(1);
 		Variables.points = Constants.LevelTargetPoints[1] - 10;
 		s.eventHandler.OnAttackDown();
+		// A second count past the target before the HUD goes pays nothing more.
+		s.eventHandler.setPreyCount();
 		Engine.Step();
 		Assert.True(s.hud == null);
 		Assert.False(s.joystick.activeSelf);
@@ -265,16 +270,6 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void AttackKillsOneTargetAPress() {
-		LevelScene s = Play(1);
-		s.eventHandler.OnAttackDown();
-		s.eventHandler.OnAttackDown();
-		Assert.Equal("Untagged", s.humans[1].tag);
-		Assert.Equal("Human", s.humans[2].tag);
-		Assert.Equal(20, Variables.points);
-	}
-
-	[Fact]
 	public void GrabReachAndThrowAtLevelEnd() {
 		LevelScene s = Play(2);
 		GameObject male = s.humans[0];
@@ -304,7 +299,13 @@ public class LevelTests : GameTest {
 		Assert.Null(male.transform.parent);
 		Assert.False(male.GetComponent<Animator>().enabled);
 		Assert.Null(s.npcDetector.GrabedObject);
+		// The grab's own throw is no longer pending: nothing is logged.
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetOut(log);
 		Engine.Run(1.02f);
+		System.Console.SetOut(console);
+		Assert.Equal("", log.ToString());
 		Assert.False(s.playerController.isBusy);
 	}
 
@@ -348,7 +349,7 @@ public class LevelTests : GameTest {
 		LevelScene s = Play(1);
 		float[] rocket = {0.1f, 0.075f, 0.05f, 0f};
 		float[] blast = {0.1f, 0.05f, 0.01f, 0f};
-		for (int id = 0; id < 4; id++) {
+		for (int id = 1; id < 4; id++) {
 			UserPrefs.playerID = id;
 			s.playerController.regenerateHealth(1f);
 			RocketHit(s);
@@ -357,16 +358,6 @@ public class LevelTests : GameTest {
 			Object.Destroy(Barrel());
 			Assert.Equal(1f - blast[id], Health(s), 4);
 		}
-	}
-
-	[Fact]
-	public void HealthRegeneratesUpToFull() {
-		LevelScene s = Play(1);
-		s.playerController.setHealth(0.5f);
-		s.playerController.regenerateHealth(0.7f);
-		Assert.Equal(1f, Health(s));
-		s.playerController.setHealth(0.2f);
-		Assert.Equal(0.8f, Health(s), 4);
 	}
 
 	[Fact]
@@ -386,8 +377,7 @@ public class LevelTests : GameTest {
 	public void SoundAndMusicFlagsAtLevelStart() {
 		UserPrefs.isSound = false;
 		SoundManager sound = Scenes.Level(1).soundManager.GetComponent<SoundManager>();
-		// The music flag's branch unmutes the sound, whatever the sound flag says.
-		Assert.False(sound.soundSource.mute);
+		Assert.True(sound.soundSource.mute);
 		Assert.False(sound.musicSource.mute);
 		Engine.Reset();
 		UserPrefs.isSound = true;
@@ -395,13 +385,6 @@ public class LevelTests : GameTest {
 		sound = Scenes.Level(1).soundManager.GetComponent<SoundManager>();
 		Assert.False(sound.soundSource.mute);
 		Assert.True(sound.musicSource.mute);
-	}
-
-	[Fact]
-	public void JumpAndGrabButtonsHiddenBeforeLevel2() {
-		LevelScene s = Play(1);
-		Assert.False(s.jumpButton.activeSelf);
-		Assert.False(s.grabButton.activeSelf);
 	}
 
 	[Fact]

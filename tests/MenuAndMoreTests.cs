@@ -105,15 +105,17 @@ public class MenuAndMoreTests : GameTest {
 	[Fact]
 	public void Birds() {
 		Collider player = Make("Player", "Player", Vector3.zero).AddComponent<SphereCollider>();
-		BirdsController bird = Bird(-3f);
+		// The walker on the player's +Z side; BirdDistanceBands' birds are on the -Z side.
+		BirdsController walker = Bird(7f), flier = Bird(-3f);
 		Engine.Step();
-		bird.SendMessage("OnTriggerEnter", player);
-		Engine.Step();
-		Assert.True(bird.GetComponent<Animator>().GetBool("IsFly"));
+		walker.SendMessage("OnTriggerEnter", player);
+		flier.SendMessage("OnTriggerEnter", player);
+		Engine.Run(0.5f);
+		Assert.InRange(walker.transform.position.z, 7.5f, 10f);
 		Engine.Run(13f);
-		Assert.True(bird.transform.position.y > 3f);
+		Assert.True(flier.transform.position.y > 3f);
 		Engine.Run(4f);
-		Assert.False(bird);
+		Assert.False(flier);
 	}
 
 	[Fact]
@@ -194,18 +196,22 @@ public class MenuAndMoreTests : GameTest {
 
 	[Fact]
 	public void MathsHelpers() {
-		Assert.Equal(20f, UtilityFunctions.eulerAnglesBetween(Quaternion.Euler(0f, 350f, 0f), Quaternion.Euler(0f, 10f, 0f)).y, 2);
+		Vector3 turn = UtilityFunctions.eulerAnglesBetween(Quaternion.Euler(10f, 350f, 30f), Quaternion.Euler(350f, 10f, 90f));
+		Assert.Equal((-20f, 20f, 60f), ((float)System.Math.Round(turn.x), (float)System.Math.Round(turn.y), (float)System.Math.Round(turn.z)));
 		Assert.Equal(50f, UtilityFunctions.scale(0f, 10f, 0f, 100f, 5f), 3);
-		Transform turret = new GameObject("Turret").transform;
-		Transform target = Make("Target", null, new Vector3(10f, 0f, 0f)).transform;
+		// The full turn takes the pitch too; the horizontal one only turns about y.
+		Transform turret = new GameObject("Turret").transform, flat = new GameObject("Flat").transform;
+		Transform target = Make("Target", null, new Vector3(10f, 10f, 0f)).transform;
 		Engine.Step();
 		UtilityFunctions.lookAtTarget(turret, target, 5f);
 		Assert.InRange(turret.eulerAngles.y, 1f, 89f);
 		for (int i = 0; i < 300; i++) {
 			Engine.Step();
 			UtilityFunctions.lookAtTarget(turret, target, 5f);
+			UtilityFunctions.lookAtTargetHorizontal(flat, target, 5f);
 		}
-		Assert.Equal(90f, turret.eulerAngles.y, 1);
+		Assert.Equal((90f, 315f), ((float)System.Math.Round(turret.eulerAngles.y), (float)System.Math.Round(turret.eulerAngles.x)));
+		Assert.Equal((90f, 0f), ((float)System.Math.Round(flat.eulerAngles.y), (float)System.Math.Round(flat.eulerAngles.x)));
 	}
 
 	// ---- rules ----
@@ -354,8 +360,11 @@ public class MenuAndMoreTests : GameTest {
 
 	[Fact]
 	public void LoadDefaults() {
+		// Only two keys saved: they come back, the others keep their defaults.
+		PlayerPrefs.SetInt("totalCoins", 40);
+		PlayerPrefs.SetInt("isSound", 0);
 		UserPrefs.Load();
-		Assert.Equal((0, 0, 1, true, true), (UserPrefs.totalCoins, UserPrefs.playerID, UserPrefs.currentCameraControl, UserPrefs.isSound, UserPrefs.isMusic));
+		Assert.Equal((40, 0, 1, false, true), (UserPrefs.totalCoins, UserPrefs.playerID, UserPrefs.currentCameraControl, UserPrefs.isSound, UserPrefs.isMusic));
 		Assert.Equal(new[] {true, false, false}, UserPrefs.playerUnlockArray);
 		// Saved without cats: the default cats stay.
 		UserPrefs.catData = new List<Cat>();
@@ -426,24 +435,6 @@ public class MenuAndMoreTests : GameTest {
 		Assert.Equal(new Vector3(0f, 0f, -30f), tree.GetComponent<Rigidbody>().velocity);
 		Assert.False(prompt.enabled);
 		Assert.False(promptText.enabled);
-	}
-
-	[Fact]
-	public void AngleShortWay() {
-		Quaternion a = Quaternion.Euler(10f, 350f, 30f), b = Quaternion.Euler(350f, 10f, 90f);
-		Vector3 there = UtilityFunctions.eulerAnglesBetween(a, b), back = UtilityFunctions.eulerAnglesBetween(b, a);
-		Assert.Equal((-20f, 20f, 60f), ((float)System.Math.Round(there.x), (float)System.Math.Round(there.y), (float)System.Math.Round(there.z)));
-		Assert.Equal((20f, -20f, -60f), ((float)System.Math.Round(back.x), (float)System.Math.Round(back.y), (float)System.Math.Round(back.z)));
-		// The full turn keeps the pitch; the horizontal one only turns about y.
-		Transform full = new GameObject("Full").transform, flat = new GameObject("Flat").transform;
-		Transform target = Make("Target", null, new Vector3(0f, 10f, 10f)).transform;
-		for (int i = 0; i < 300; i++) {
-			Engine.Step();
-			UtilityFunctions.lookAtTarget(full, target, 5f);
-			UtilityFunctions.lookAtTargetHorizontal(flat, target, 5f);
-		}
-		Assert.Equal(315f, full.eulerAngles.x, 1);
-		Assert.Equal(0f, flat.eulerAngles.x, 1);
 	}
 
 	// ---- scene parts ----

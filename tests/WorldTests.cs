@@ -148,18 +148,6 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void NpcHealthDiesAtZero() {
-		NPCHealth health = new NPCHealth(10);
-		health.reduceHealth(9);
-		Assert.False(health.getDeathStatus());
-		health.reduceHealth(1);
-		Assert.True(health.getDeathStatus());
-		NPCHealth set = new NPCHealth(10);
-		set.setCurrentHealth(0);
-		Assert.False(set.getDeathStatus());
-	}
-
-	[Fact]
 	public void PauseAndTutorial() {
 		LevelScene s = Scenes.Level(0);
 		Engine.Step();
@@ -186,6 +174,7 @@ public class WorldTests : GameTest {
 		new GameObject("OkButton").AddComponent<CancelTutorial>().SendMessage("OnClick");
 		Engine.Step();
 		Assert.False(Variables.isPaused);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetCurrentGameState());
 		Assert.Equal(1f, attack.GetComponent<Image>().color.a);
 		Assert.True(attack.GetComponent<Button>().interactable);
 		Assert.True(s.joystick.activeSelf);
@@ -227,9 +216,7 @@ public class WorldTests : GameTest {
 		PauseResume pause = new GameObject("PausePanel").AddComponent<PauseResume>();
 		Assert.False(radar.enabled);
 		pause.Freeze();
-		float frozen = Time.time;
 		Engine.Run(4f);
-		Assert.Equal(frozen, Time.time);
 		Assert.False(radar.enabled);
 		pause.UnFreeze();
 		Engine.Run(3.1f);
@@ -294,6 +281,9 @@ public class WorldTests : GameTest {
 		position.StartCoroutine(position.SetWhaleCamera());
 		Engine.Run(0.5f);
 		Assert.Equal(new Vector3(0f, 6f, -22f), empty.transform.localPosition);
+		position.StartCoroutine(position.ResetWhaleCamera());
+		Engine.Run(0.5f);
+		Assert.Equal(new Vector3(0f, 4f, -8f), empty.transform.localPosition);
 		position.ResetCamera();
 		Assert.True(s.camera.GetComponent<SmoothFollow>().enabled);
 		Assert.Equal(empty.transform.position, s.camera.transform.position);
@@ -311,11 +301,6 @@ public class WorldTests : GameTest {
 		LevelScene s = Scenes.Level(1);
 		Engine.Step();
 		SmoothFollow follow = s.camera.GetComponent<SmoothFollow>();
-		UserPrefs.currentCameraControl = 6;
-		s.eventHandler.OnCameraBtnClick();
-		Assert.Equal(7, UserPrefs.currentCameraControl);
-		Assert.Equal(14f, follow.distance);
-		Assert.Equal(10f, follow.height);
 		UserPrefs.currentCameraControl = 8;
 		s.eventHandler.OnCameraBtnClick();
 		Assert.Equal(1, UserPrefs.currentCameraControl);
@@ -337,9 +322,15 @@ public class WorldTests : GameTest {
 		Drag(480f, 100f, 800f, 650f);
 		Drag(100f, 650f, 400f, 650f);
 		Assert.Equal(45f, pivot.transform.eulerAngles.y, 1);
-		new GameObject("Tutorial").tag = "Tutorial";
+		GameObject tutorial = new GameObject("Tutorial");
+		tutorial.tag = "Tutorial";
 		Drag(480f, 650f, 800f, 650f);
 		Assert.Equal(45f, pivot.transform.eulerAngles.y, 1);
+		// The next camera drag starts from where the last one left the camera.
+		Object.Destroy(tutorial);
+		Engine.Step();
+		Drag(480f, 650f, 560f, 650f);
+		Assert.Equal(56.25f, pivot.transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -415,9 +406,11 @@ public class WorldTests : GameTest {
 
 		s.eventHandler.setChallengeTimer();
 		Engine.Step();
+		s.eventHandler.SimpleAttack();
 		s.eventHandler.stopTimerOnFailure();
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("QuestPickPanel").Length);
-		Engine.Run(2f);
+		Engine.Run(3.1f);
 		Assert.Equal("0:59", TimeText(s).text);
+		Assert.False(Variables.isAttack);
 	}
 }

@@ -1,7 +1,8 @@
-// Stand-in for the engine's Input and Screen: values the host sets.
+// Stand-in for the engine's Input, Screen and SystemInfo: values the host sets.
 // Host side: Input.touches (Touch[]: position, phase) or Input.touchCount (resizes touches), Input.mousePosition,
 // Input.SetKey(KeyCode, bool), Input.SetMouseButton(int, bool) (GetKeyDown / GetMouseButtonDown read true from
-// the press until the end of the next Engine.Step), Screen.width / Screen.height (default 1280 x 720).
+// the press until the end of the next Engine.Step), Screen.width / Screen.height (default 1280 x 720),
+// SystemInfo.supportsShadows / systemMemorySize / graphicsMemorySize (default true, 2048, 512 MB).
 using System;
 using System.Collections.Generic;
 
@@ -32,5 +33,11 @@ namespace UnityEngine {
 	public static class Screen {
 		public static int width = 1280, height = 720;
 		internal static void ResetState() { width = 1280; height = 720; }
+	}
+
+	public static class SystemInfo {
+		public static bool supportsShadows = true;
+		public static int systemMemorySize = 2048, graphicsMemorySize = 512;
+		internal static void ResetState() { supportsShadows = true; systemMemorySize = 2048; graphicsMemorySize = 512; }
 	}
 }

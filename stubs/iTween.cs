@@ -1,4 +1,4 @@
-// Stand-in for the iTween tweening plug-in: MoveTo/MoveFrom/RotateTo/RotateBy tween the object linearly over "time" (after "delay") in its Update, then send "oncomplete".
+// Stand-in for the iTween tweening plug-in: MoveTo/MoveFrom/RotateTo/RotateBy tween the object linearly over "time" in its Update, then send "oncomplete".
 using System;
 using System.Collections;
 using UnityEngine;
@@ -6,9 +6,9 @@ using UnityEngine;
 public class iTween : MonoBehaviour {
 	public enum EaseType { linear }
 
-	bool rotate, by, local, started, done;
+	bool rotate, by, started, done;
 	Hashtable args;
-	float time, delay, elapsed, lastT;
+	float time, elapsed, lastT;
 	Vector3 from, to;
 
 	public static Hashtable Hash(params object[] args) {
@@ -21,10 +21,8 @@ public class iTween : MonoBehaviour {
 
 	// The object jumps to the given position at once and tweens back to where it was.
 	public static void MoveFrom(GameObject target, Hashtable args) {
-		bool local = Flag(args, "islocal");
-		Vector3 now = local ? target.transform.localPosition : target.transform.position;
-		Vector3 start = Goal(args, "position", now, false);
-		if (local) target.transform.localPosition = start; else target.transform.position = start;
+		Vector3 now = target.transform.position;
+		target.transform.position = Goal(args, "position", now);
 		Hashtable a = (Hashtable)args.Clone();
 		a.Remove("x"); a.Remove("y"); a.Remove("z");
 		a["position"] = now;
@@ -45,18 +43,13 @@ public class iTween : MonoBehaviour {
 		}
 		iTween t = target.AddComponent<iTween>();
 		t.args = args; t.rotate = rotate; t.by = by;
-		t.local = Flag(args, "islocal");
 		t.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
-		t.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
 	}
 
-	static bool Flag(Hashtable args, string key) { return args.ContainsKey(key) && (bool)args[key]; }
-
-	// The goal from a Vector3 or Transform under key, then single "x"/"y"/"z" values over it.
-	static Vector3 Goal(Hashtable args, string key, Vector3 v, bool angles) {
+	// The goal from a Vector3 under key, then single "x"/"y"/"z" values over it.
+	static Vector3 Goal(Hashtable args, string key, Vector3 v) {
 		object o = args[key];
 		if (o is Vector3) v = (Vector3)o;
-		else if (o is Transform) { Transform t = (Transform)o; v = angles ? t.eulerAngles : t.position; }
 		if (args.ContainsKey("x")) v.x = Convert.ToSingle(args["x"]);
 		if (args.ContainsKey("y")) v.y = Convert.ToSingle(args["y"]);
 		if (args.ContainsKey("z")) v.z = Convert.ToSingle(args["z"]);
@@ -69,36 +62,31 @@ public class iTween : MonoBehaviour {
 		started = true;
 		if (by) { to = (Vector3)args["amount"] * 360f; return; }
 		if (rotate) {
-			from = local ? transform.localEulerAngles : transform.eulerAngles;
-			Vector3 g = Goal(args, "rotation", from, true);
+			from = transform.eulerAngles;
+			Vector3 g = Goal(args, "rotation", from);
 			to = new Vector3(Shortest(from.x, g.x), Shortest(from.y, g.y), Shortest(from.z, g.z));
 		} else {
-			from = local ? transform.localPosition : transform.position;
-			to = Goal(args, "position", from, false);
+			from = transform.position;
+			to = Goal(args, "position", from);
 		}
 	}
 
 	void Update() {
 		if (done) return;
 		elapsed += Time.deltaTime;
-		if (elapsed < delay) return;
 		if (!started) Begin();
-		float t = time > 0f ? Math.Min((elapsed - delay) / time, 1f) : 1f;
+		float t = time > 0f ? Math.Min(elapsed / time, 1f) : 1f;
 		if (by) transform.Rotate(to * (t - lastT));
 		else {
 			Vector3 v = from + (to - from) * t;
-			if (rotate) { if (local) transform.localEulerAngles = v; else transform.eulerAngles = v; }
-			else if (local) transform.localPosition = v; else transform.position = v;
+			if (rotate) transform.eulerAngles = v;
+			else transform.position = v;
 		}
 		lastT = t;
 		if (t < 1f) return;
 		done = true;
 		string message = args["oncomplete"] as string;
-		if (message != null) {
-			GameObject dest = args["oncompletetarget"] as GameObject ?? gameObject;
-			if (args.ContainsKey("oncompleteparams")) dest.SendMessage(message, args["oncompleteparams"]);
-			else dest.SendMessage(message);
-		}
+		if (message != null) gameObject.SendMessage(message);
 		Destroy(this);
 	}
 }

@@ -14,16 +14,10 @@ namespace UnityEngine {
 		public void SetTrigger(string name) { bools[name] = true; }
 		public void ResetTrigger(string name) { bools[name] = false; }
 
-		// There is no controller: only the base layer exists, and it has no states.
-		public int GetLayerIndex(string layerName) { return layerName == "Base Layer" ? 0 : -1; }
+		// There is no controller: these only compile (their one caller is never called).
+		public int GetLayerIndex(string layerName) { return 0; }
 		public bool HasState(int layerIndex, int stateID) { return false; }
-		public static int StringToHash(string name) {
-			unchecked {
-				int h = (int)2166136261;
-				foreach (char c in name) h = (h ^ c) * 16777619;
-				return h;
-			}
-		}
+		public static int StringToHash(string name) { return 0; }
 	}
 
 	public struct AnimatorStateInfo { }

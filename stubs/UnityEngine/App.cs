@@ -1,6 +1,6 @@
 // Stand-in for the engine's Application, SceneManager, PlayerPrefs, Debug, Resources and Camera.
 // Host side: Application.persistentDataPath is settable (default <temp>/engine-standin; PlayerPrefs keep
-// <persistentDataPath>/prefs.txt); Application.requestedLevel tells the level last asked for.
+// <persistentDataPath>/prefs.txt).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,9 +12,8 @@ namespace UnityEngine {
 		public static string persistentDataPath = DefaultPath;
 		static string DefaultPath { get { return Path.Combine(Path.GetTempPath(), "engine-standin"); } }
 		public static int targetFrameRate = -1;
-		public static string requestedLevel;   // host: the level last asked for by LoadLevel / LoadScene
-		public static void LoadLevel(string name) { requestedLevel = name; }
-		internal static void ResetState() { requestedLevel = null; targetFrameRate = -1; }
+		public static void LoadLevel(string name) { }
+		internal static void ResetState() { targetFrameRate = -1; }
 	}
 
 	public static class Debug {
@@ -88,7 +87,5 @@ namespace UnityEngine {
 }
 
 namespace UnityEngine.SceneManagement {
-	public static class SceneManager {
-		public static void LoadScene(string sceneName) { Application.requestedLevel = sceneName; }
-	}
+	public static class SceneManager { }
 }

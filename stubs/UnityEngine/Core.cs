@@ -24,7 +24,6 @@ namespace UnityEngine {
 		public static implicit operator bool(Object o) { return Alive(o); }
 		public override bool Equals(object o) { return o is Object ob ? this == ob : o == null && destroyed; }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (Alive(obj)) Engine.ScheduleDestroy(obj, t); }
@@ -75,7 +74,6 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public Component GetComponent(Type type) { foreach (var c in comps) if (type.IsInstanceOfType(c)) return c; return null; }
 		public T GetComponent<T>() { foreach (var c in comps) if (c is T t) return t; return default(T); }
 		public T[] GetComponents<T>() { return comps.OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
@@ -94,20 +92,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false, true); }
 		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value, true, true); }
 
-		public static GameObject Find(string name) {
-			if (name.Contains('/')) {
-				var parts = name.TrimStart('/');
-				int i = parts.IndexOf('/');
-				string first = parts.Substring(0, i), rest = parts.Substring(i + 1);
-				foreach (var go in Engine.SceneObjects())
-					if (go.transform.parent == null && go.name == first) {
-						var t = go.transform.Find(rest);
-						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-					}
-				return null;
-			}
-			return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
+		public static GameObject Find(string name) { return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag) { return Engine.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
@@ -156,7 +141,6 @@ namespace UnityEngine {
 				return null;
 			}
 			var co = new Coroutine { owner = this, root = routine };
-			co.stack.Push(routine);
 			Engine.coroutines.Add(co);
 			Engine.Advance(co);
 			return co;
@@ -167,8 +151,7 @@ namespace UnityEngine {
 	public sealed class Coroutine : YieldInstruction {
 		internal MonoBehaviour owner;
 		internal IEnumerator root;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal object wait;      // what the top routine yielded last
+		internal object wait;      // what the routine yielded last
 		internal double wakeAt;    // WaitForSeconds
 		internal int yieldFrame, yieldTick;
 		internal bool done;

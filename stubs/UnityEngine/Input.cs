@@ -1,12 +1,12 @@
 // Stand-in for the engine's Input and Screen: values the host sets.
 // Host side: Input.touches (Touch[]: position, phase) or Input.touchCount (resizes touches), Input.mousePosition,
-// Input.SetKey(KeyCode, bool), Input.SetMouseButton(int, bool) (GetKeyDown / GetMouseButtonDown read true from
-// the press until the end of the next Engine.Step), Screen.width / Screen.height (default 1280 x 720).
+// Input.SetKey(KeyCode, bool) (GetKeyDown reads true from the press until the end of the next Engine.Step;
+// no mouse button is ever down), Screen.width / Screen.height (default 1280 x 720).
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 	public struct Touch {
 		public Vector2 position;
 		public TouchPhase phase;
@@ -19,14 +19,12 @@ namespace UnityEngine {
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static Vector3 mousePosition;
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-		static readonly HashSet<int> buttons = new HashSet<int>(), pressed = new HashSet<int>();
-		// host: a key or button set down reads as "Down" until the end of the next Engine.Step
+		// host: a key set down reads as "Down" until the end of the next Engine.Step
 		public static void SetKey(KeyCode key, bool isDown) { if (isDown) { if (held.Add(key)) down.Add(key); } else { held.Remove(key); down.Remove(key); } }
-		public static void SetMouseButton(int button, bool isDown) { if (isDown) { if (buttons.Add(button)) pressed.Add(button); } else { buttons.Remove(button); pressed.Remove(button); } }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetMouseButtonDown(int button) { return pressed.Contains(button); }
-		internal static void EndFrame() { down.Clear(); pressed.Clear(); }
-		internal static void ResetState() { touches = new Touch[0]; mousePosition = Vector3.zero; held.Clear(); down.Clear(); buttons.Clear(); pressed.Clear(); }
+		public static bool GetMouseButtonDown(int button) { return false; }
+		internal static void EndFrame() { down.Clear(); }
+		internal static void ResetState() { touches = new Touch[0]; mousePosition = Vector3.zero; held.Clear(); down.Clear(); }
 	}
 
 	public static class Screen {

@@ -5,8 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-	[Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum ForceMode { Impulse = 1 }
+	[Flags] public enum RigidbodyConstraints { None = 0 }
 
 	public class Collider : Component {
 		public bool enabled = true;
@@ -37,7 +37,7 @@ namespace UnityEngine {
 		public void MovePosition(Vector3 position) { transform.position = position; }
 		public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
 		public void AddForce(Vector3 force, ForceMode mode) {
-			velocity += force * (mode == ForceMode.Force || mode == ForceMode.Acceleration ? Time.fixedDeltaTime : 1f);   // mass 1
+			velocity += force;   // an impulse, mass 1
 		}
 	}
 

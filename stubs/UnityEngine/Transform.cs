@@ -1,11 +1,10 @@
 // Stand-in for the engine's UnityEngine.Transform: local/world position and rotation through the parent
 // chain (scale stays 1), hierarchy, paths and local-space moves.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform _parent;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
@@ -52,7 +51,6 @@ namespace UnityEngine {
 		}
 		public Transform FindChild(string path) { return Find(path); }
 		internal bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }

@@ -37,7 +37,6 @@ namespace UnityEngine.UI {
 	}
 
 	public class Image : Graphic {
-		public Sprite sprite;
 		float fill = 1f;
 		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 	}

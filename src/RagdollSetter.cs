@@ -15,7 +15,6 @@ public class RagdollSetter : MonoBehaviour {
 	/// </summary>
 	public bool ragdolled
 	{
-		get { return !GetComponent<Animator> ().enabled; }
 		set { if (value) Kill(); }
 	}
 

@@ -24,7 +24,7 @@ public class iTween : MonoBehaviour {
 		Vector3 now = target.transform.position;
 		target.transform.position = Goal(args, "position", now);
 		Hashtable a = (Hashtable)args.Clone();
-		a.Remove("x"); a.Remove("y"); a.Remove("z");
+		a.Remove("x"); a.Remove("y");
 		a["position"] = now;
 		Launch(target, a, false, false);
 	}
@@ -46,13 +46,12 @@ public class iTween : MonoBehaviour {
 		t.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
 	}
 
-	// The goal from a Vector3 under key, then single "x"/"y"/"z" values over it.
+	// The goal from a Vector3 under key, then single "x"/"y" values over it.
 	static Vector3 Goal(Hashtable args, string key, Vector3 v) {
 		object o = args[key];
 		if (o is Vector3) v = (Vector3)o;
 		if (args.ContainsKey("x")) v.x = Convert.ToSingle(args["x"]);
 		if (args.ContainsKey("y")) v.y = Convert.ToSingle(args["y"]);
-		if (args.ContainsKey("z")) v.z = Convert.ToSingle(args["z"]);
 		return v;
 	}
 

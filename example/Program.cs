@@ -12,7 +12,7 @@ using UnityEngine.UI;
 ///   menu        the player-selection scene
 /// Input: "&lt;object&gt; &lt;method&gt; [argument]" sends the message to the named object, as a click or an
 /// animation event would; "wait &lt;seconds&gt;" runs the engine for that long.
-/// Prefs are kept in ./save/prefs.txt.
+/// Prefs are kept in ./save/prefs.txt; the menu's are saved at the end only while Play is on.
 /// </summary>
 static class Program {
 
@@ -65,7 +65,11 @@ static class Program {
 			}
 			PrintStatus();
 		}
-		UserPrefs.Save();
+		// The menu is left by Play, which only an unlocked player can press; with Play off the
+		// choice is not kept, and what the game saved itself stays.
+		if (menu == null || menu.btnPlay.GetComponent<Button>().interactable) {
+			UserPrefs.Save();
+		}
 		return 0;
 	}
 

@@ -47,7 +47,7 @@ public class ChallengeAreasController : MonoBehaviour {
 	void OnTriggerEnter(Collider obj) {
 		// At most one quest panel exists at a time, and none opens while a challenge is running.
 		if(obj.CompareTag("Player") && GameObject.FindWithTag("QuestPickPanel") == null && !Variables.isChallengeOn) {
-			Variables.areaID = areaID;
+			Variables.currentChallengeArea = areaID;
 			Instantiate(Resources.Load(questPickPanel));
 		}
 	}

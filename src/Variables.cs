@@ -21,7 +21,6 @@ public class Variables {
 	// Challenges.
 	public static bool isChallengeOn;
 	public static bool questSuccessful;
-	public static int areaID;
 	public static int currentChallengeArea;
 	public static int selectedChallengeID;
 

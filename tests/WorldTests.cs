@@ -336,13 +336,11 @@ public class WorldTests : GameTest {
 	[Fact]
 	public void Challenges() {
 		LevelScene s = Scenes.Level(1);
-		GameObject area = Area("ChallengeArea2");
+		GameObject area = Area("ChallengeArea9");
 		area.SendMessage("OnTriggerEnter", s.player.GetComponent<Collider>());
-		Assert.Equal(1, Variables.areaID);
 		Assert.NotNull(GameObject.FindWithTag("QuestPickPanel"));
 
-		Variables.currentChallengeArea = 4;
-		Variables.selectedChallengeID = 1;
+		// Nothing picks another challenge, so the area's first one runs (120 s, 60 coins).
 		UserPrefs.totalCoins = 10;
 		s.eventHandler.setChallengeTimer();
 		Engine.Step();
@@ -355,11 +353,11 @@ public class WorldTests : GameTest {
 		Engine.Run(0.2f);
 		Transform slider = GameObject.Find("QuestComplete(Clone)").transform.GetChild(1);
 		Assert.Equal("60", slider.Find("coins").GetChild(0).GetComponent<Text>().text);
-		Assert.Equal("3", slider.Find("gems").GetChild(0).GetComponent<Text>().text);
+		Assert.Equal("4", slider.Find("gems").GetChild(0).GetComponent<Text>().text);
 		Assert.Equal("1:59", TimeText(s).text);
 		Assert.Equal(70, PlayerPrefs.GetInt("totalCoins"));
 		Assert.Equal(300, PlayerPrefs.GetInt("totalScore"));
-		Assert.Equal(3, PlayerPrefs.GetInt("totalGems"));
+		Assert.Equal(4, PlayerPrefs.GetInt("totalGems"));
 	}
 
 	[Fact]
@@ -375,7 +373,6 @@ public class WorldTests : GameTest {
 		area.SendMessage("OnTriggerEnter", player);
 		area.SendMessage("OnTriggerEnter", player);
 		Assert.Single(GameObject.FindGameObjectsWithTag("QuestPickPanel"));
-		Assert.Equal(9, Variables.areaID);
 		area.SendMessage("OnTriggerExit", s.car.GetComponent<Collider>());
 		Engine.Run(2.4f);
 		Assert.NotNull(GameObject.FindWithTag("QuestPickPanel"));

@@ -53,9 +53,10 @@ public class ChallengeAreasController : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider obj) {
-		// Any collider leaving, not only the player, schedules removal of the panel 2.5 seconds
-		// later.
-		Invoke("DestroyPanel", 2.5f);
+		// The player leaving removes the panel 2.5 seconds later.
+		if(obj.CompareTag("Player")) {
+			Invoke("DestroyPanel", 2.5f);
+		}
 	}
 
 	// To remove the quest pick panel.

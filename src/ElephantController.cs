@@ -48,9 +48,11 @@ public class ElephantController : MonoBehaviour {
 						Physics.IgnoreCollision(boxColl[j], transform.parent.GetComponent<Collider>());
 					}
 				}
+			} else {
+				continue;
 			}
 
-			// Only the first collider returned is scored, since every branch breaks.
+			// Only the first target in reach is scored, since every branch breaks.
 			if (hitColliders [i].CompareTag ("Enemy")) {
 				updatePoints.updateScore(PointsManager.ScoreID.Human);
 				isPoints = true;

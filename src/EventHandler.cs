@@ -101,9 +101,10 @@ public class EventHandler : MonoBehaviour {
 			player.GetComponent<PlayerController>().MeleeAttack();
 		}
 
-        // Ten seconds after the last hit, the timestamp restarts the display window. The bar
-        // itself is not hidden here.
+        // Ten seconds after the last hit, the bar is hidden and the timestamp restarts the display
+        // window.
         if (Variables.isPlayerHealthBarShowing && Time.time > playerHealthDisplayDuration + playerHitTimeStamp) {
+            hidePlayerHealthBar();
             playerHitTimeStamp = Time.time;
         }
     }
@@ -176,7 +177,9 @@ public class EventHandler : MonoBehaviour {
 	/// <summary> This function allows the player to grab NPCs and vehicles based on if they are detected or not</summary>
 	public void GrabObject() {
 		insidegrab = false; 
-		if (!Variables.isAttack) {
+		// No new grab while the player is busy with the last one: its delayed throw acts on the
+		// detector's GrabedObject.
+		if (!Variables.isAttack && !player.GetComponent<PlayerController>().isBusy) {
 		 
 		    // This throws if the scene has no NPCDetectorCougarEdition.
 		    Collider[] colliders = Physics.OverlapSphere(FindObjectOfType<NPCDetectorCougarEdition>().transform.position, 2f);
@@ -267,6 +270,7 @@ public class EventHandler : MonoBehaviour {
         // The cast keeps this from becoming integer division. A totalHealth of 0 gives Infinity or
         // NaN.
         updatedPlayerHealth = (float)currentHealth / totalHealth;
+        playerHealthBar.fillAmount = updatedPlayerHealth;
     }
 
     public void setPlayerHitTimeStamp() {
@@ -376,7 +380,8 @@ public class EventHandler : MonoBehaviour {
 	// To check when attack button is down to perform the attack.
 	public void OnAttackDown() {		
         player.GetComponent<PlayerController>().MeleeAttack();
-        // 1.042 seconds after the attack, KillIt is cleared on the NPCDetector.
+        // 1.042 seconds after the last attack, KillIt is cleared on the NPCDetector.
+        CancelInvoke("DisbaleKillIt");
         Invoke("DisbaleKillIt", 1.042f);
     }
 
@@ -465,6 +470,7 @@ public class EventHandler : MonoBehaviour {
 		GameManager.Instance.ChangeState(GameManager.SoundState.PLAYERATTACKSOUND);
 		NPCDetectByCougar.KillIt = true;
 		// KillIt stays true for a tenth of a second only.
+		CancelInvoke("DisableKillIt");
 		Invoke("DisableKillIt", 0.1f);
 	}
 
@@ -472,6 +478,7 @@ public class EventHandler : MonoBehaviour {
 	public void NormalAttack() {
 		playerAnimator.SetBool("isAttack", true);
 		NPCDetectByCougar.KillIt = true;
+		CancelInvoke("DisableKillIt");
 		Invoke("DisableKillIt", 0.1f);
 	}
 

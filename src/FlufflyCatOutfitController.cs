@@ -54,9 +54,6 @@ public class FlufflyCatOutfitController : OutfitManager
 		setHat(hatContainer, index);
 	}
 	
-	/// <summary>
-	/// Unlike the cute cat, this does not skip -1, so any preHat check is left to the caller.
-	/// </summary>
 	public void hideHat(int preHat) {
 		resetHat(hatContainer, preHat);
 	}

@@ -97,6 +97,8 @@ public class GameOverManager : MonoBehaviour {
 		if(GameManager.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY){
 			FindObjectOfType<Radar>().enabled=false;
 			state = LevelState.LEVELFAIL;
+			// Play stops at once, but the 3 s wait in Update starts only once the camera is up.
+			isCompleteRotation = true;
 			GameManager.Instance.ChangeState(GameManager.SoundState.NONE,GameManager.GameState.CAMERAROTATION);
 			player.GetComponent<PlayerController>().enabled=false;
 			player.GetComponent<Animator>().SetBool("isDie",true);
@@ -143,6 +145,7 @@ public class GameOverManager : MonoBehaviour {
 
 		//wait for 1 sec before rotating the camera
 		yield return new WaitForSeconds(1f);
+		isCompleteRotation = false;
 		GameManager.Instance.ChangeState(GameManager.SoundState.NONE,GameManager.GameState.CAMERAROTATION);
 	}
 

@@ -36,7 +36,7 @@ public class NPCAlly : NPC {
 	
 	// called when the ally notices the player.
 	public void goAway () {
-		if(!NPCAnim.currentAnimationEquals("IsLocomotion")) {
+		if(isAnimatorPresent && !NPCAnim.currentAnimationEquals("IsLocomotion")) {
 			NPCAnim.locomotionAnimation();
 		}
 		// This starts from the transform position, while navigate uses the rigidbody position.
@@ -45,7 +45,7 @@ public class NPCAlly : NPC {
 	
 	// called when the ally is being chased by the player.
 	public void followPlayer () {
-		if(!NPCAnim.currentAnimationEquals("IsLocomotion")) {
+		if(isAnimatorPresent && !NPCAnim.currentAnimationEquals("IsLocomotion")) {
 			NPCAnim.locomotionAnimation();
 		}
 		// The player transform must already be set by getPlayer.

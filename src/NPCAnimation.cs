@@ -32,6 +32,7 @@ public class NPCAnimation {
 	public void idleAnimation () {
 		NPCAnim.SetBool("IsIdle", true);
 		NPCAnim.SetBool("IsLocomotion", false);
+		NPCAnim.SetBool("IsMove", false);
 		NPCAnim.SetBool("IsAttack", false);
 	}
 	
@@ -39,13 +40,14 @@ public class NPCAnimation {
 	public void locomotionAnimation () {
 		NPCAnim.SetBool("IsIdle", false);
 		NPCAnim.SetBool("IsLocomotion", true);
+		NPCAnim.SetBool("IsMove", false);
 		NPCAnim.SetBool("IsAttack", false);
 	}
 	
 	//to turn on the run animation.
 	public void moveAnimation () {
 		NPCAnim.SetBool("IsIdle", false);
-		// IsMove is set but never cleared, and the locomotion bool is left unchanged.
+		// The other animations clear IsMove; the locomotion bool is left unchanged.
 		NPCAnim.SetBool("IsMove", true);
 		NPCAnim.SetBool("IsAttack", false);
 	}
@@ -66,6 +68,7 @@ public class NPCAnimation {
 	public void deathAnimation () {
 		NPCAnim.SetBool("IsIdle", false);
 		NPCAnim.SetBool("IsLocomotion", false);
+		NPCAnim.SetBool("IsMove", false);
 		NPCAnim.SetBool("IsAttack", false);
 		NPCAnim.SetBool("IsDeath", true);
 	}

@@ -77,8 +77,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 
     /// <summary>
     /// Order matters: tutorial bookkeeping, then the Grab path, then the 15-unit sweep. The sweep
-    /// runs for every attack type, Grab included, so a grab also scores and kills any soldier in
-    /// the wider sphere.
+    /// runs for every attack type, Grab included, so a grab also scores and kills any other soldier
+    /// in the wider sphere; the held body is left to its throw.
     /// </summary>
     public void AttackTarget(Constants.AttackType attackType)
     {
@@ -122,8 +122,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
                     if (!cols[i].isTrigger)
                     {
                         // ThrowCar, ThrowHuman and ActiveCollider all act on this field after a
-                        // delay. A second grab within 0.75 s replaces it before the first throw
-                        // runs.
+                        // delay; the HUD's grab button waits until the player is no longer busy.
                         GrabedObject = cols[i].gameObject;
                         if (cols[i].GetComponent<PerformanceOptimization>())
                         {
@@ -221,7 +220,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
         {
             if (cols2[i].CompareTag("Enemy") || cols2[i].CompareTag("Human") || cols2[i].CompareTag("Bench"))
             {
-                if (!cols2[i].isTrigger)
+                if (!cols2[i].isTrigger && cols2[i].gameObject != GrabedObject)
                 {
                     if (cols2[i].GetComponent<PerformanceOptimization>())
                     {
@@ -362,9 +361,10 @@ public class NPCDetectorCougarEdition : MonoBehaviour
                     SingeltonBase<SoundManager>.Instance.playOtherSound(5); // Car horn (Waa... wa.. waa)
                     pointsManager.updateScore(PointsManager.ScoreID.TrafficCar);
                     cols2[i].GetComponent<Rigidbody>().AddForce(-transform.forward * 25f, ForceMode.Impulse);
-                    // Assumes every traffic car has a child named "Fire"; ThrowCar checks for it
-                    // first, this path does not.
-                    cols2[i].transform.FindChild("Fire").gameObject.SetActive(true);
+                    if (cols2[i].transform.FindChild("Fire")) // only if the car has a child named "Fire"
+                    {
+                        cols2[i].transform.FindChild("Fire").gameObject.SetActive(true);
+                    }
                     Destroy(cols2[i].gameObject, 5);
 
                     cols2[i].tag = "Untagged";
@@ -375,10 +375,9 @@ public class NPCDetectorCougarEdition : MonoBehaviour
                 if (attackType.Equals(Constants.AttackType.STOMP))
                 {
                     RaycastHit rayOutPut;
-                    // The cast starts from localPosition and goes along world -Z, whatever way the
-                    // creature faces. The effect spawns only when the first hit is itself an
-                    // Obstacle.
-                    if (Physics.SphereCast(transform.localPosition, 1f, -Vector3.forward, out rayOutPut))
+                    // The cast starts at the creature and goes along world -Z, whatever way it
+                    // faces. The effect spawns only when the first hit is itself an Obstacle.
+                    if (Physics.SphereCast(transform.position, 1f, -Vector3.forward, out rayOutPut))
                     {
                         SingeltonBase<SoundManager>.Instance.playOtherSound(10); // Bricks Stomp sound
 
@@ -514,10 +513,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 
 
             bloodEffectObject = (GameObject)Instantiate(bloodEffect);
-            // Blood is placed on col, not on collide. When collide went into colBackUp, the effect
-            // lands on the first held body.
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
             // Hold pose depends on the selected creature: playerID 0, 1 and 2 each have their own
             // offset. Any other ID keeps the pose from reparenting.
             if (UserPrefs.playerID.Equals(0))
@@ -542,8 +539,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             collide.GetComponent<RagdollSetter>().Kill();
             transform.parent.GetComponent<PlayerController>().regenerateHealth(0.15f);
             bloodEffectObject = (GameObject)Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
             if (UserPrefs.isSound == true)
             {
                 SingeltonBase<SoundManager>.Instance.playNPCSound(0);
@@ -556,8 +553,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             collide.GetComponent<Rigidbody>().isKinematic = true;
             transform.parent.GetComponent<PlayerController>().regenerateHealth(0.15f);
             bloodEffectObject = (GameObject)Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
             if (UserPrefs.playerID.Equals(0))
             {
                 collide.transform.localPosition = new Vector3(-0.42f, 0.12f, 0.96f);
@@ -579,8 +576,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             collide.GetComponent<RagdollSetter>().Kill();
             transform.parent.GetComponent<PlayerController>().regenerateHealth(0.2f);
             bloodEffectObject = (GameObject)Instantiate(bloodEffect);
-            bloodEffectObject.transform.position = col.gameObject.transform.position;
-            bloodEffectObject.transform.parent = col.gameObject.transform;
+            bloodEffectObject.transform.position = collide.gameObject.transform.position;
+            bloodEffectObject.transform.parent = collide.gameObject.transform;
         }
     }
     public void ThrowPrey()
@@ -775,7 +772,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
         GrabedObject.GetComponent<Rigidbody>().AddForce(-transform.forward * 40, ForceMode.Impulse);
         pointsManager.updateScore(PointsManager.ScoreID.TrafficCar);
         // Colliders return 0.3 s after the throw so the car clears the creature first.
-        // ActiveCollider then clears GrabedObject, and a grab in that window would be nulled.
+        // ActiveCollider then clears GrabedObject, while the player is still busy.
         Invoke("ActiveCollider", 0.3f);
         if (GrabedObject.transform.FindChild("Fire")) // only if the car has a child named "Fire"
         {

@@ -35,9 +35,6 @@ public class NormalCatOutfitController : OutfitManager
 		setHat(hatContainer, index);
 	}
 	
-	/// <summary>
-	/// Passes preHat straight through; a value of -1 is not filtered here.
-	/// </summary>
 	public void hideHat(int preHat) {
 		resetHat(hatContainer, preHat);
 	}

@@ -33,8 +33,8 @@ public class OutfitManager : MonoBehaviour {
 	}
 	
 	public void resetHat(Transform hatContainer, int preHat) {
-		// The > -2 bound also allows -1, and preHat itself is never range checked.
-		if (UserPrefs.catData[UserPrefs.playerID].currHat > -2 && UserPrefs.catData[UserPrefs.playerID].currHat < Variables.totalHats) {
+		// -1 means no hat was worn, so there is nothing to hide.
+		if (preHat > -1 && preHat < Variables.totalHats) {
 			this.currentHat = hatContainer.FindChild(hatArray[preHat]);
 			this.currentHat.GetComponent<MeshRenderer>().enabled = false;
 		}
@@ -58,7 +58,7 @@ public class OutfitManager : MonoBehaviour {
 	}
 	
 	public void resetGlasses(Transform glassesContainer, int preGlasses) {
-		if (UserPrefs.catData[UserPrefs.playerID].currGlasses > -2 && UserPrefs.catData[UserPrefs.playerID].currGlasses < Variables.totalGlasses) {
+		if (preGlasses > -1 && preGlasses < Variables.totalGlasses) {
 			this.currentGlasses = glassesContainer.FindChild(glassesArray[preGlasses]);
 			// Hides glasses the same way they were shown: children for nonzero indices, the object
 			// itself for index 0.
@@ -154,9 +154,14 @@ public class OutfitManager : MonoBehaviour {
 		}
 		
 		if(currentGlasses != null) {
-			// Turns off only the glasses object's own renderer, so glasses that render through
-			// child meshes stay visible.
-			currentGlasses.GetComponent<MeshRenderer>().enabled = false;
+			if (currentGlasses.name != glassesArray[0]) {
+				for (int j = 0; j < currentGlasses.childCount; j++) {
+					currentGlasses.GetChild(j).GetComponent<MeshRenderer>().enabled = false;
+				}
+			}
+			else {
+				currentGlasses.GetComponent<MeshRenderer>().enabled = false;
+			}
 		}
 
 	}

@@ -118,7 +118,7 @@ public class PauseResume : MonoBehaviour {
 		if (radarTutorialCallout) 	{ShowGameObject (radarTutorialCallout); }
 		if (JumpTutorialCallout) 	{ShowGameObject (JumpTutorialCallout); }
 		if (GrabTutorialCallout) 	{ShowGameObject (GrabTutorialCallout); }
-		if (Camera.main .gameObject.GetComponent<Radar>()) {}
+		if (Camera.main .gameObject.GetComponent<Radar>()) Camera.main.gameObject.GetComponent<Radar>().enabled = true;
 	
 		Variables.isPaused = false;
 		GameManager.Instance.ChangeState(GameManager.GameState.GAMEPLAY);

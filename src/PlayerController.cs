@@ -66,9 +66,9 @@ public class PlayerController : MonoBehaviour {
 		}
 	}
 
-	// Busy ends one second later, after the grab's 0.75 s throw.
+	// Busy ends 1.1 s later, after the grab's 0.75 s throw and a thrown car's colliders 0.3 s on.
 	public void CallSetFreeInvoke() {
-		Invoke("SetFree", 1f);
+		Invoke("SetFree", 1.1f);
 	}
 
 	void SetFree() {

@@ -23,14 +23,15 @@ public class TempGamePlayButtonScipt : MonoBehaviour {
     {
         anim.SetBool("JumpAttack", true);
         NPCDetectByCougar.KillIt = true;
-        // KillIt stays true for one second, then DisableKillIt clears it; each press schedules its
-        // own reset.
+        // KillIt stays true for one second after the last press, then DisableKillIt clears it.
+        CancelInvoke("DisableKillIt");
         Invoke("DisableKillIt", 1.0f);
     }
     public void NormalAttack()
     {
         anim.SetBool("NormalAttack", true);
         NPCDetectByCougar.KillIt = true;
+        CancelInvoke("DisableKillIt");
         Invoke("DisableKillIt", 1.0f);
     }
     void DisableKillIt()

@@ -31,17 +31,16 @@ public class UnderWater : MonoBehaviour {
 
 	// Update is called once per frame
 	void LateUpdate () {
-		// Below the level the defaults are written again every frame, so any other change to these
-		// settings is undone.
+		// Below the level: fog in the water colour set as the background at start, and no skybox.
 		if(cameraTransform.position.y < underwaterLevel) {
 			if (!bubbles.isPlaying) {
 				bubbles.Play();
 			}
 
-			RenderSettings.fog = defaultFog;
-			RenderSettings.fogColor = defaultFogColor;
+			RenderSettings.fog = true;
+			RenderSettings.fogColor = Camera.main.backgroundColor;
 			RenderSettings.fogDensity = defaultFogDensity;
-			RenderSettings.skybox = defaultSkybox;
+			RenderSettings.skybox = noSkybox;
 		} else {
 		// set everything back to default values.
 			if (!bubbles.isStopped) {

@@ -98,7 +98,13 @@ public class LevelTests : GameTest {
 
 	[Fact]
 	public void Stomp() {
-		LevelScene s = Play(2);
+		LevelScene s = Play(3);
+		// A second car, with no fire on it.
+		GameObject bare = new GameObject("TrafficCar2");
+		bare.tag = "TrafficCar";
+		bare.transform.position = new Vector3(4f, 0f, 13f);
+		bare.AddComponent<Rigidbody>();
+		bare.AddComponent<BoxCollider>();
 		s.detector.SendMessage("AttackTarget", Constants.AttackType.STOMP);
 		foreach (GameObject human in s.humans) {
 			Assert.False(human.GetComponent<Animator>().enabled);
@@ -112,12 +118,12 @@ public class LevelTests : GameTest {
 			Assert.Equal("Untagged", prop.tag);
 		}
 		Assert.True(s.fire.activeSelf);
-		// Humans 4 x 10, soldiers 20 + 30 and 10 each as bodies, props 50, the car 25.
-		Assert.Equal(185, Variables.points);
+		// Humans 4 x 10, soldiers 20 + 30 and 10 each as bodies, props 50, the cars 25 each.
+		Assert.Equal(210, Variables.points);
 		Engine.Step();
-		Assert.Equal("185", Count(s));
+		Assert.Equal("210", Count(s));
 		Engine.Run(5f);
-		Assert.True(s.car == null);
+		Assert.True(s.car == null && bare == null);
 		Assert.False(s.humans[0] == null);
 	}
 
@@ -212,13 +218,17 @@ public class LevelTests : GameTest {
 		Assert.False(s.playerController.enabled);
 		Assert.False(s.joystick.activeSelf);
 		Assert.True(s.player.GetComponent<Animator>().GetBool("isDie"));
-		Engine.Run(2.9f);
+		// The camera rises first; the result comes 3 s after it is up, and stays.
+		Engine.Run(33f);
 		Assert.False(s.hud == null);
-		Engine.Run(0.2f);
+		Assert.True(s.camera.GetComponent<SmoothFollow>().height >= 50f);
+		Assert.Equal(State.CAMERAROTATION, Now());
+		Engine.Run(4f);
 		Assert.True(s.hud == null);
 		Assert.Equal(State.LEVELFAIL, Now());
-		Assert.True(s.camera.GetComponent<SmoothFollow>().height > 5f);
 		Assert.False(s.camera.GetComponent<Radar>().enabled);
+		Engine.Run(5f);
+		Assert.Equal(State.LEVELFAIL, Now());
 	}
 
 	[Fact]
@@ -245,6 +255,8 @@ public class LevelTests : GameTest {
 		Assert.Equal(0.65f, Health(s), 4);
 		s.playerController.regenerateHealth(0.1f);
 		Assert.Equal(0.75f, Health(s), 4);
+		s.eventHandler.setPlayerHealth(1, 2);
+		Assert.Equal(0.5f, Health(s), 4);
 	}
 
 	[Fact]
@@ -303,7 +315,7 @@ public class LevelTests : GameTest {
 		System.IO.TextWriter console = System.Console.Out;
 		System.IO.StringWriter log = new System.IO.StringWriter();
 		System.Console.SetOut(log);
-		Engine.Run(1.02f);
+		Engine.Run(1.12f);
 		System.Console.SetOut(console);
 		Assert.Equal("", log.ToString());
 		Assert.False(s.playerController.isBusy);
@@ -317,6 +329,8 @@ public class LevelTests : GameTest {
 		}
 		s.armyMan.transform.position = new Vector3(0f, 0f, 2f);
 		Grab(s);
+		// The held soldier scores once, the bazooka soldier in the sweep too.
+		Assert.Equal(20 + 30, Variables.points);
 		Assert.Same(s.grabPoint.transform, s.armyMan.transform.parent);
 		Assert.False(s.armyMan.GetComponent<ShooterController>().enabled);
 		Engine.Run(0.8f);
@@ -330,6 +344,10 @@ public class LevelTests : GameTest {
 		Assert.True(s.car.GetComponent<Rigidbody>().isKinematic);
 		Assert.False(s.car.GetComponent<TrafficAI>().active);
 		Assert.False(s.car.GetComponent<BoxCollider>().enabled);
+		// While the car is held, the grab button takes nothing else.
+		s.humans[0].transform.position = new Vector3(0f, 0f, 2.5f);
+		s.eventHandler.GrabObject();
+		Assert.False(Variables.isAttack);
 		Engine.Run(0.7f);
 		Assert.False(s.fire.activeSelf);
 		Engine.Run(0.1f);
@@ -396,12 +414,6 @@ public class LevelTests : GameTest {
 		Assert.True(s.playerController.enabled);
 		GameManager.Instance.ChangeState(State.GAMEPLAY);
 		s.playerController.setHealth(0f);
-		Assert.Equal(State.CAMERAROTATION, Now());
-		Engine.Run(30f);
-		Assert.Equal(State.LEVELFAIL, Now());
-		Engine.Run(4f);
-		// Once the camera is up, the state goes back to CAMERAROTATION.
-		Assert.True(s.camera.GetComponent<SmoothFollow>().height >= 50f);
 		Assert.Equal(State.CAMERAROTATION, Now());
 	}
 }

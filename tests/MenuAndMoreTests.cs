@@ -63,6 +63,9 @@ public class MenuAndMoreTests : GameTest {
 		outfit.hideGlasses(0);
 		Assert.False(On(cat, "Hat3"));
 		Assert.False(On(cat, "Glasses1"));
+		// Nothing worn before: nothing to hide.
+		outfit.hideHat(-1);
+		outfit.hideGlasses(-1);
 		outfit.resetOutfit();
 		Cat c = UserPrefs.catData[0];
 		Assert.Equal((-1, -1, -1), (c.currHat, c.currGlasses, c.currShoes));
@@ -123,6 +126,10 @@ public class MenuAndMoreTests : GameTest {
 		UserPrefs.currentLevel = 1;
 		Animator anim;
 		ElephantController elephant = Elephant(out anim);
+		// One in the sphere but out of reach, found first: it is passed over.
+		GameObject far = Make("FarSoldier", "Enemy", new Vector3(0f, 0f, 6f));
+		far.AddComponent<BoxCollider>();
+		far.AddComponent<Rigidbody>();
 		GameObject enemy = Make("Soldier", "Enemy", new Vector3(0f, 0f, 3f));
 		enemy.AddComponent<BoxCollider>();
 		enemy.AddComponent<Rigidbody>();
@@ -133,6 +140,7 @@ public class MenuAndMoreTests : GameTest {
 		Assert.True(anim.GetBool("ButHead"));
 		Assert.True(enemy.GetComponent<Rigidbody>().isKinematic);
 		Assert.False(enemy.GetComponent<PerformanceOptimization>().enabled);
+		Assert.False(far.GetComponent<Rigidbody>().isKinematic);
 		Engine.Run(3.1f);
 		Assert.True(Variables.isAttack);
 		Engine.Run(0.2f);
@@ -319,6 +327,9 @@ public class MenuAndMoreTests : GameTest {
 		string[] moza = {"MozaRL", "MozaRR", "MozaFL", "MozaFR"};
 		Assert.All(moza, m => Assert.True(On(cat, m)));
 		Assert.False(On(cat, "SantaRL"));
+		outfit.hideOutfitNormal();
+		Assert.False(On(cat, "Glasses3Mesh"));
+		outfit.showGlasses(0);
 		outfit.hideShoes();
 		outfit.hideGlasses(2);
 		Assert.DoesNotContain(moza, m => On(cat, m));

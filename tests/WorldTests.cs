@@ -130,6 +130,18 @@ public class WorldTests : GameTest {
 		ally.useAnimator(true);
 		ally.navigate();
 		Assert.True(allyAnim.GetBool("IsLocomotion"));
+		// An ally with no Animator runs off and follows all the same.
+		GameObject bare = new GameObject("Ally");
+		bare.transform.position = new Vector3(0f, 0f, 5f);
+		bare.AddComponent<Rigidbody>();
+		NPCAlly runner = bare.AddComponent<NPCAlly>();
+		runner.initializeComponents();
+		runner.getPlayer();
+		runner.setParameters(1f, 5f, 5f, 90f);
+		runner.goAway();
+		Assert.Equal(5.1f, bare.transform.position.z, 3);
+		runner.followPlayer();
+		Assert.NotEqual(5.1f, bare.transform.position.z, 3);
 
 		NPCQuest quest = s.humans[3].AddComponent<NPCQuest>();
 		Animator anim = s.humans[3].GetComponent<Animator>();
@@ -178,6 +190,7 @@ public class WorldTests : GameTest {
 		Assert.Equal(1f, attack.GetComponent<Image>().color.a);
 		Assert.True(attack.GetComponent<Button>().interactable);
 		Assert.True(s.joystick.activeSelf);
+		Assert.True(s.camera.GetComponent<Radar>().enabled);
 		Assert.True(panel == null);
 		Assert.Contains("GA design: Tutorial:Controls:Okay", GameAnalyticsSDK.GameAnalytics.events);
 
@@ -294,6 +307,8 @@ public class WorldTests : GameTest {
 		water.underwaterLevel = 100;
 		Engine.Step();
 		Assert.True(particles.isPlaying);
+		Assert.True(RenderSettings.fog);
+		Assert.Equal(s.camera.GetComponent<UnityEngine.Camera>().backgroundColor, RenderSettings.fogColor);
 	}
 
 	[Fact]
@@ -373,7 +388,7 @@ public class WorldTests : GameTest {
 		area.SendMessage("OnTriggerEnter", player);
 		area.SendMessage("OnTriggerEnter", player);
 		Assert.Single(GameObject.FindGameObjectsWithTag("QuestPickPanel"));
-		area.SendMessage("OnTriggerExit", s.car.GetComponent<Collider>());
+		area.SendMessage("OnTriggerExit", player);
 		Engine.Run(2.4f);
 		Assert.NotNull(GameObject.FindWithTag("QuestPickPanel"));
 		Engine.Run(0.2f);

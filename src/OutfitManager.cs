@@ -154,14 +154,8 @@ public class OutfitManager : MonoBehaviour {
 		}
 		
 		if(currentGlasses != null) {
-			if (currentGlasses.name != glassesArray[0]) {
-				for (int j = 0; j < currentGlasses.childCount; j++) {
-					currentGlasses.GetChild(j).GetComponent<MeshRenderer>().enabled = false;
-				}
-			}
-			else {
-				currentGlasses.GetComponent<MeshRenderer>().enabled = false;
-			}
+			// Hidden as resetGlasses hides them, through child meshes for all but the first pair.
+			resetGlasses(currentGlasses.parent, System.Array.IndexOf(glassesArray, currentGlasses.name));
 		}
 
 	}

@@ -58,7 +58,7 @@ public class ElephantController : MonoBehaviour {
 				isPoints = true;
 				hitColliders[i].GetComponent<PerformanceOptimization>().enabled=false;
 				hitColliders[i].GetComponent<Rigidbody>().isKinematic=true;
-				StartCoroutine (DisapperEnemyOrAniaml (hitColliders [i]));
+				StartCoroutine (DisappearEnemyOrAnimal (hitColliders [i]));
 				break;
 			} else if (hitColliders [i].CompareTag ("Tree")) {
 				updatePoints.updateScore(PointsManager.ScoreID.Tree);
@@ -71,7 +71,7 @@ public class ElephantController : MonoBehaviour {
 			}
 		}
 		
-    } IEnumerator DisapperEnemyOrAniaml(Collider collide) {
+    } IEnumerator DisappearEnemyOrAnimal(Collider collide) {
         // The first collider is stored in col; any later one overwrites colBackUp.
         if (!col)
         {

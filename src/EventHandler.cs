@@ -88,8 +88,8 @@ public class EventHandler : MonoBehaviour {
 
         // setPreyCount uses playerAnimator, which is only assigned at the end of Start.
         setPreyCount();	
-		// Despite the name, the loading image is hidden after 0.5 seconds.
-		Invoke("DisbaleAfter2Sec", 0.5f);
+		// The loading image is hidden after 0.5 seconds.
+		Invoke("DisableLoadingImage", 0.5f);
 
 		playerAnimator = player.GetComponent<Animator>();
 	}
@@ -227,7 +227,7 @@ public class EventHandler : MonoBehaviour {
 	}
 
 	// To disable loading image.
-	void DisbaleAfter2Sec() {
+	void DisableLoadingImage() {
 		MenuManager.loadingCalled = false;
 		LoadingImage.SetActive(false);
 		Camera.main.GetComponent<Radar>().enabled = true;
@@ -430,11 +430,11 @@ public class EventHandler : MonoBehaviour {
 		int seconds = timerSeconds%60;
 
 		string minString = minutes.ToString();
-		string seconds_String = seconds.ToString();
+		string secondsString = seconds.ToString();
 		if(seconds < 10) {
-			seconds_String = "0" + seconds.ToString();
+			secondsString = "0" + seconds.ToString();
 		}
-		string timeNow = minString + ":" + seconds_String;
+		string timeNow = minString + ":" + secondsString;
 		timeText.text = timeNow;
 
 	}

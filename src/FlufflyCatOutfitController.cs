@@ -13,7 +13,7 @@ public class FlufflyCatOutfitController : OutfitManager
 	private const string rearLeftShoeBody = "Bip01/Bip01 Pelvis/Bip01 L Thigh/Bip01 L Calf/Bip01 L HorseLink/Bip01 L Foot/ShoesRL";
 	private const string rearRightShoeBody = "Bip01/Bip01 Pelvis/Bip01 R Thigh/Bip01 R Calf/Bip01 R HorseLink/Bip01 R Foot/ShoesRR";
 	private const string frontLeftShoeBody = "Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 L Clavicle/Bip01 L UpperArm/Bip01 L Forearm/Bip01 L Hand/ShoesFL";
-	private const string fronRightShoeBody = "Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 R Clavicle/Bip01 R UpperArm/Bip01 R Forearm/Bip01 R Hand/ShoesFR";
+	private const string frontRightShoeBody = "Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 R Clavicle/Bip01 R UpperArm/Bip01 R Forearm/Bip01 R Hand/ShoesFR";
 	
 	private Transform hatContainer;
 	private Transform glassesContainer;
@@ -30,7 +30,7 @@ public class FlufflyCatOutfitController : OutfitManager
 		this.rearLeftShoeContainer = this.gameObject.transform.FindChild(rearLeftShoeBody);
 		this.rearRightShoeContainer = this.gameObject.transform.FindChild(rearRightShoeBody);
 		this.frontLeftShoeContainer = this.gameObject.transform.FindChild(frontLeftShoeBody);
-		this.frontRightShoeContainer = this.gameObject.transform.FindChild(fronRightShoeBody);
+		this.frontRightShoeContainer = this.gameObject.transform.FindChild(frontRightShoeBody);
 		
 		showOutfitOnStart();
 	}

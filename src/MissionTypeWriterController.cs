@@ -23,11 +23,11 @@ public class MissionTypeWriterController : MonoBehaviour
 	/// Reveals one more character every 0.05 s. A 60-character goal takes 3 s, holds 2 s, then the
 	/// object destroys itself. An empty string just waits 2 s.
 	/// </summary>
-	IEnumerator TypeWriter(string stringlevelText) 
+	IEnumerator TypeWriter(string levelText) 
 	{
-		for (int i=0; i<stringlevelText.Length; i++) 
+		for (int i=0; i<levelText.Length; i++) 
 		{
-			levelPrintText.text = string.Concat(stringlevelText.Substring(0, i + 1));
+			levelPrintText.text = string.Concat(levelText.Substring(0, i + 1));
 			yield return new WaitForSeconds(0.05f);
 		}
 		yield return new WaitForSeconds (2);

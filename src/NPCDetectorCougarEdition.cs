@@ -460,7 +460,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs one fixed step after DisapperEnemyOrAniaml stored the target in col or colBackUp.
+    /// Runs one fixed step after DisappearEnemyOrAnimal stored the target in col or colBackUp.
     /// </summary>
     void GrabObject(Collider collide)
     {
@@ -629,7 +629,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
         // Released bodies drop under gravity with all constraints cleared, and vanish 1.5 s later.
         Destroy(objCollider.gameObject, 1.5f);
     }
-    IEnumerator DisapperEnemyOrAniaml(Collider collide)
+    IEnumerator DisappearEnemyOrAnimal(Collider collide)
     {
         // Two grab slots: the first target goes into col, and any later one overwrites colBackUp.
         if (!col)

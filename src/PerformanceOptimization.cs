@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class PerformanceOptimization : MonoBehaviour
 {//to control rendrerer of foxes,rabit n all animals 
-    MeshRenderer meshRendrer;
-    SkinnedMeshRenderer skinMeshRendrer;
+    MeshRenderer meshRenderer;
+    SkinnedMeshRenderer skinMeshRenderer;
     Animator anim;
     // Use this for initialization
     void Awake()
@@ -15,11 +15,11 @@ public class PerformanceOptimization : MonoBehaviour
         // A MeshRenderer takes priority; the skinned renderer is used only when there is none.
         if (GetComponent<MeshRenderer>())
         {
-            meshRendrer = GetComponent<MeshRenderer>();
+            meshRenderer = GetComponent<MeshRenderer>();
         }
         else if (GetComponent<SkinnedMeshRenderer>())
         {
-            skinMeshRendrer = GetComponent<SkinnedMeshRenderer>();
+            skinMeshRenderer = GetComponent<SkinnedMeshRenderer>();
         }
         if (GetComponentInParent<Animator>())
         {
@@ -30,13 +30,13 @@ public class PerformanceOptimization : MonoBehaviour
 
     private void OnBecameVisible()
     {
-        if (meshRendrer)
+        if (meshRenderer)
         {
-            meshRendrer.enabled = true;
+            meshRenderer.enabled = true;
         }
-        else if (skinMeshRendrer)
+        else if (skinMeshRenderer)
         {
-            skinMeshRendrer.enabled = true;
+            skinMeshRenderer.enabled = true;
         }
         if (anim)
         {
@@ -45,13 +45,13 @@ public class PerformanceOptimization : MonoBehaviour
     }
     private void OnBecameInvisible()
     {
-        if (meshRendrer)
+        if (meshRenderer)
         {
-            meshRendrer.enabled = false;
+            meshRenderer.enabled = false;
         }
-        else if (skinMeshRendrer)
+        else if (skinMeshRenderer)
         {
-            skinMeshRendrer.enabled = false;
+            skinMeshRenderer.enabled = false;
         }
         if (anim)
         {

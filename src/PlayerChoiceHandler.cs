@@ -10,7 +10,7 @@ public class PlayerChoiceHandler : MonoBehaviour
 
 	private PlayerTextureHandler textureHandler;
 	private BuyPopUpController buyPopupController;
-	private PlayerChoiceHandler playerChoicehandler;
+	private PlayerChoiceHandler playerChoiceHandler;
 
 	[SerializeField]
 	private GameObject btnPlay;
@@ -63,7 +63,7 @@ public class PlayerChoiceHandler : MonoBehaviour
 		}
 		buyController = GetComponent<PlayerBuyController> ();
 		buyPopupController = GetComponent<BuyPopUpController> ();
-		playerChoicehandler = GetComponent<PlayerChoiceHandler> ();
+		playerChoiceHandler = GetComponent<PlayerChoiceHandler> ();
 		textureHandler = FindObjectOfType<PlayerTextureHandler>();
 		textureHandler.setTexture ();
 		setPlayerOnScreen();

@@ -9,13 +9,13 @@ public class ShadowsPerDevice : MonoBehaviour
     public MeshRenderer[] ObjectsCastingShadows;
     public MeshRenderer[] ObjectsReciveingShadows;
     public Light[] Lights;
-    int CastShadowsLength, ReciveShadowsLength, LightsLength;
+    int CastShadowsLength, ReceiveShadowsLength, LightsLength;
 
     void Awake()
     {
         // A null array counts as length 0, so its loop below is skipped.
         CastShadowsLength = ObjectsCastingShadows != null ? ObjectsCastingShadows.Length : 0;
-        ReciveShadowsLength = ObjectsReciveingShadows != null ? ObjectsReciveingShadows.Length : 0;
+        ReceiveShadowsLength = ObjectsReciveingShadows != null ? ObjectsReciveingShadows.Length : 0;
         LightsLength = Lights != null ? Lights.Length : 0;
         // Shadows go off when support is false or reported memory is under 1000; StaticVariables
         // must be filled before this Awake runs.
@@ -38,7 +38,7 @@ public class ShadowsPerDevice : MonoBehaviour
         {
             ObjectsCastingShadows[i].shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
         }
-        for (int i = 0; i < ReciveShadowsLength; i++)
+        for (int i = 0; i < ReceiveShadowsLength; i++)
         {
             ObjectsReciveingShadows[i].receiveShadows = false;
         }
@@ -53,7 +53,7 @@ public class ShadowsPerDevice : MonoBehaviour
         {
             ObjectsCastingShadows[i].shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
         }
-        for (int i = 0; i < ReciveShadowsLength; i++)
+        for (int i = 0; i < ReceiveShadowsLength; i++)
         {
             ObjectsReciveingShadows[i].receiveShadows = true;
         }

@@ -31,8 +31,8 @@ public class StairDismount : MonoBehaviour {
     public void ragdollbutton()
     {
         // Requires a RagdollSetter on this same object.
-        RagdollSetter rh = GetComponent<RagdollSetter>();
+        RagdollSetter ragdollSetter = GetComponent<RagdollSetter>();
 
-        rh.ragdolled = true;
+        ragdollSetter.ragdolled = true;
     }
 }

@@ -66,10 +66,7 @@ public class Tags{
 	public const string LockedLevelScriptCoinVideo = "LockedLevelScriptCoinVideo";
 
 	public const string AlignedArrow = "AlignedArrow";
-	/// <summary>
-	/// Constant name is singular but the tag value is "NoMoreAds".
-	/// </summary>
-	public const string NoMoreAd = "NoMoreAds";
+	public const string NoMoreAds = "NoMoreAds";
 	public const string waypoint = "Waypoint";
 	public const string building = "Building";
 
@@ -90,11 +87,7 @@ public class Tags{
 	public const string TweetPopUp = "TweetPopup";
 
 	public const string lbl_CoinsPriceSS = "lbl_CoinsPriceSS";
-	/// <summary>
-	/// Constant name has a doubled s while the value reads "lbl_GemsPriceSS"; lookups go by the
-	/// value.
-	/// </summary>
-	public const string lbl_GemssPriceSS = "lbl_GemsPriceSS";
+	public const string lbl_GemsPriceSS = "lbl_GemsPriceSS";
 
 	public const string lbl_CoinsSelectionMenu = "lbl_CoinsSelectionMenu";
 	public const string lbl_GemsSelectionMenu = "lbl_GemsSelectionMenu";

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -11,15 +10,15 @@ public class TutorialDetector : MonoBehaviour
 {
 
     Image AttackButtonImage;
-    Text t;
-    int i;
+    Text AttackButtonText;
+    int promptCount;
 
 
 
     // Use this for initialization
     void Awake()
     {
-        i = 0;
+        promptCount = 0;
         // The radar stays off for the first 3 seconds of the scene, then EnableRadar turns it back
         // on.
         FindObjectOfType<Radar>().enabled = false;
@@ -27,7 +26,7 @@ public class TutorialDetector : MonoBehaviour
         if (UserPrefs.currentLevel == 0)
         {
             AttackButtonImage = GameObject.Find("AttackNowImage").GetComponent<Image>();
-            t = GameObject.Find("AttackNowText").GetComponent<Text>();
+            AttackButtonText = GameObject.Find("AttackNowText").GetComponent<Text>();
         }
     }
 
@@ -38,14 +37,14 @@ public class TutorialDetector : MonoBehaviour
 
     void OnTriggerEnter(Collider collide)
     {
-        if (UserPrefs.currentLevel == 0 && i == 0)
+        if (UserPrefs.currentLevel == 0 && promptCount == 0)
         {
             if (collide.gameObject.CompareTag("Enemy") || collide.gameObject.CompareTag("Animal"))
             {
-                // Raising i to 1 keeps any later contact from showing the prompt again.
-                i++;
+                // Raising promptCount to 1 keeps any later contact from showing the prompt again.
+                promptCount++;
                 AttackButtonImage.enabled = true;
-                t.enabled = true;
+                AttackButtonText.enabled = true;
                 Invoke("DisableNow", 1);
             }
         }
@@ -54,7 +53,7 @@ public class TutorialDetector : MonoBehaviour
     void DisableNow()
     {
         AttackButtonImage.enabled = false;
-        t.enabled = false;
+        AttackButtonText.enabled = false;
     }
 
 }

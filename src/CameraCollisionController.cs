@@ -15,7 +15,6 @@ public class CameraCollisionController : MonoBehaviour {
 	}
 
 	IEnumerator OnCollisionCameraSwitch() {
-		Vector3 tempPos = Vector3.zero;
 		int cameraSwitchSpeed = 200;
 		float lerpPercentage = 0;
 		float lerpRatio = 0;
@@ -25,15 +24,13 @@ public class CameraCollisionController : MonoBehaviour {
 			lerpPercentage += Time.deltaTime * cameraSwitchSpeed;
 			lerpRatio = lerpPercentage / 100;
 		
-			tempPos = Vector3.Lerp (cameraOriginalPosition, closeUpPos, lerpRatio);
-			cameraBodyTransform.localPosition = tempPos;
+			cameraBodyTransform.localPosition = Vector3.Lerp (cameraOriginalPosition, closeUpPos, lerpRatio);
 
 			yield return new WaitForFixedUpdate ();
 		}
 	}
 	
 	IEnumerator OnNoCollisionCameraSwitch() {
-		Vector3 tempPos = Vector3.zero;
 		int cameraSwitchSpeed = 200;
 		float lerpPercentage = 100;
 		float lerpRatio = 0;
@@ -41,8 +38,7 @@ public class CameraCollisionController : MonoBehaviour {
 			lerpPercentage -= Time.deltaTime * cameraSwitchSpeed;
 			lerpRatio = lerpPercentage / 100;
 			
-			tempPos = Vector3.Lerp (cameraOriginalPosition, closeUpPos, lerpRatio);
-			cameraBodyTransform.localPosition = tempPos;
+			cameraBodyTransform.localPosition = Vector3.Lerp (cameraOriginalPosition, closeUpPos, lerpRatio);
 			
 			yield return new WaitForFixedUpdate ();
 		}

@@ -71,14 +71,16 @@ public class ElephantController : MonoBehaviour {
 			}
 		}
 		
-    } IEnumerator DisappearEnemyOrAnimal(Collider collide) {
+    }
+
+    IEnumerator DisappearEnemyOrAnimal(Collider collide) {
         // The first collider is stored in col; any later one overwrites colBackUp.
         if (!col)
         {
-            col = (Collider)collide;
+            col = collide;
         }
         else {
-            colBackUp = (Collider)collide;
+            colBackUp = collide;
         }
 
         yield return new WaitForFixedUpdate();

@@ -423,28 +423,23 @@ public class EventHandler : MonoBehaviour {
 		
 	// To change the time text to reflect the seconds and the minutes.
 	private void UpdateTimerText() {
-		int timerSeconds = challengeTimer;
-
 		// For example 125 seconds gives minutes 2 and seconds 5, shown as "2:05".
-		int minutes = timerSeconds/60;
-		int seconds = timerSeconds%60;
+		int minutes = challengeTimer/60;
+		int seconds = challengeTimer%60;
 
 		string minString = minutes.ToString();
 		string secondsString = seconds.ToString();
 		if(seconds < 10) {
 			secondsString = "0" + seconds.ToString();
 		}
-		string timeNow = minString + ":" + secondsString;
-		timeText.text = timeNow;
+		timeText.text = minString + ":" + secondsString;
 
 	}
 
     // To set the image of ride button for whale mechanism.
     private void SetBtnImage() {
-        string nImage = string.Empty;
-        string pImage = string.Empty;
-		nImage = "ride-on-whale-up";
-        pImage = "ride-on-whale-p";
+        string nImage = "ride-on-whale-up";
+        string pImage = "ride-on-whale-p";
         
         Sprite normalImg = spriteReferences.GetSprite(nImage);
         Sprite pressedImg = spriteReferences.GetSprite(pImage);

@@ -27,7 +27,7 @@ public class MissionTypeWriterController : MonoBehaviour
 	{
 		for (int i=0; i<levelText.Length; i++) 
 		{
-			levelPrintText.text = string.Concat(levelText.Substring(0, i + 1));
+			levelPrintText.text = levelText.Substring(0, i + 1);
 			yield return new WaitForSeconds(0.05f);
 		}
 		yield return new WaitForSeconds (2);

@@ -350,7 +350,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
                     // Destroys only this Collider component after 5 s, not the GameObject, so the
                     // prop stays in the scene and falls through the ground once its collider is
                     // gone.
-                    Destroy(cols2[i] as Object, 5);
+                    Destroy(cols2[i], 5);
                 }
             }
             else if (cols2[i].CompareTag("TrafficCar"))

@@ -90,10 +90,9 @@ public class NPCEnemy : NPC
 	}
 	
 	public void verticalNavigation() {
-		Transform tmpTransform = this.NPCTransform;
 		// Reuses the speed fields as a wave: chase speed is the step amplitude and casual speed
 		// the frequency of the sine.
-		tmpTransform.Translate(0f, this.chaseMoveSpeed*
+		this.NPCTransform.Translate(0f, this.chaseMoveSpeed*
 		                       Mathf.Sin(Time.time*this.casualMoveSpeed), 0f);
 	}
 

@@ -70,7 +70,7 @@ public class RocketController : MonoBehaviour
 		if(obj.gameObject.Equals(this.playerObject))
 		{
 			isExploded = true;
-			Instantiate(this.rocketExplosionEffect, transform.transform.position, Quaternion.identity);
+			Instantiate(this.rocketExplosionEffect, transform.position, Quaternion.identity);
 			// Hulk
 			if (UserPrefs.playerID.Equals(0)) {
 				obj.GetComponent<PlayerController>().setHealth(.1f);

@@ -34,7 +34,7 @@ public class SmoothFollow : MonoBehaviour {
 
 	public void SetCameraAngle() {
 		// A control outside 1 to 8 takes the nearest preset.
-		int index = Mathf.Clamp(UserPrefs.currentCameraControl, 1, 8) - 1;
+		int index = Mathf.Clamp(UserPrefs.currentCameraControl, 1, presetDistances.Length) - 1;
 		distance = presetDistances[index];
 		height = presetHeights[index];
 	}

@@ -28,7 +28,7 @@ public class UserPrefs {
 
 	static List<Cat> NewCats() {
 		List<Cat> cats = new List<Cat>();
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < playerUnlockArray.Length; i++) {
 			Cat cat = new Cat();
 			cat.catNo = i;
 			cat.catUnlocked = (i == 0);

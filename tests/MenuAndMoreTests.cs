@@ -27,8 +27,6 @@ public class MenuAndMoreTests : GameTest {
 		return s.btnPlay.GetComponent<Button>().interactable;
 	}
 
-	// ---- jobs ----
-
 	[Fact]
 	public void PlayerSelection() {
 		UserPrefs.playerID = 1;
@@ -221,8 +219,6 @@ public class MenuAndMoreTests : GameTest {
 		Assert.Equal((90f, 315f), ((float)System.Math.Round(turret.eulerAngles.y), (float)System.Math.Round(turret.eulerAngles.x)));
 		Assert.Equal((90f, 0f), ((float)System.Math.Round(flat.eulerAngles.y), (float)System.Math.Round(flat.eulerAngles.x)));
 	}
-
-	// ---- rules ----
 
 	[Fact]
 	public void CoinUnlock() {
